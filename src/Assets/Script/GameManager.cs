@@ -563,7 +563,7 @@ public class GameManager : MonoBehaviour
 			for(int i = 0; i<DM.mapStat.name.Length;i++)
 			{
 				PlayerPrefs.SetString("ScoreMap" + i, ""+DM.mapStat.score[i]);
-				scoreChecker[5]=Md5Sum(""+DM.mapStat.score[i]);
+				scoreChecker[i]=Md5Sum(""+DM.mapStat.score[i]);
 				PlayerPrefs.SetString("ScMap" + i + "Ck", scoreChecker[i]);
 				if(DM.mapStat.locked[i])
 					PlayerPrefs.SetInt("Map"+i, 0);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TutorialControl : MonoBehaviour
+{
+	public int state;
+}
