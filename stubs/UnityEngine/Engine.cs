@@ -267,19 +267,7 @@ namespace UnityEngine
 			}
 		}
 
-		static IEnumerable<MonoBehaviour> Live()
-		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject root in roots.ToArray()) Collect(root, list);
-			return list;
-		}
-		static void Collect(GameObject go, List<MonoBehaviour> list)
-		{
-			if (!go.active || go.destroyed) return;
-			foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) list.Add((MonoBehaviour)c);
-			foreach (Transform child in go.transform.children.ToArray()) Collect(child.gameObject, list);
-		}
+		static IEnumerable<MonoBehaviour> Live() { return AllComponents().OfType<MonoBehaviour>(); }
 		static IEnumerable<Component> AllComponents()
 		{
 			List<Component> list = new List<Component>();
