@@ -44,6 +44,7 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			Camera.mainCamera = null;
+			Social.SignOut();
 		}
 
 		// Objects made while this runs form a prefab: outside the scene, never found nor updated.

@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 
 namespace UnityEngine
 {
@@ -145,41 +144,38 @@ namespace UnityEngine
 		internal byte[] Encode() { return Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value)).ToArray())); }
 	}
 
-	// A real HTTP request, made on a background thread. The ELTARO_SERVER setting (e.g. http://127.0.0.1:8931)
-	// replaces every request's scheme, host and port; the path and query stay.
+	// A real HTTP request, answered before the next frame (a fast network). The ELTARO_SERVER setting
+	// (e.g. http://127.0.0.1:8931) replaces every request's scheme, host and port; the path and query stay.
 	public class WWW : IDisposable
 	{
 		public static string server = Environment.GetEnvironmentVariable("ELTARO_SERVER");
 		public string url { get; private set; }
 		public string text { get; private set; }
 		public string error { get; private set; }
-		volatile bool done;
-		public bool isDone { get { return done; } }
+		public bool isDone { get { return true; } }
 
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
 			this.url = url;
 			text = "";
-			string target = Redirect(url);
-			byte[] body = form == null ? null : form.Encode();
-			new Thread(() =>
+			try
 			{
-				try
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Redirect(url));
+				request.Timeout = 5000;
+				request.Proxy = null;
+				if (form != null)
 				{
-					using (WebClient client = new WebClient())
-					{
-						if (body == null) text = client.DownloadString(target);
-						else
-						{
-							client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-							text = Encoding.UTF8.GetString(client.UploadData(target, "POST", body));
-						}
-					}
+					byte[] body = form.Encode();
+					request.Method = "POST";
+					request.ContentType = "application/x-www-form-urlencoded";
+					using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
 				}
-				catch (Exception e) { error = e.Message; }
-				done = true;
-			}) { IsBackground = true }.Start();
+				using (WebResponse response = request.GetResponse())
+				using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+					text = reader.ReadToEnd();
+			}
+			catch (Exception e) { error = e.Message; }
 		}
 
 		static string Redirect(string url)
@@ -248,7 +244,7 @@ namespace UnityEngine
 		public static Dictionary<string, double> reported = new Dictionary<string, double>();
 
 		public static ILocalUser localUser { get { return user; } }
-		public static void SignOut() { user.authenticated = false; }
+		internal static void SignOut() { user.authenticated = false; }
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
 			reported[board] = score;

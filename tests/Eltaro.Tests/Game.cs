@@ -11,13 +11,33 @@ public class Game : IDisposable
 {
 	public readonly string prefs = Path.Combine(Path.GetTempPath(), "eltaro-test-" + Guid.NewGuid().ToString("N") + ".prefs");
 	public readonly List<string> output = new List<string>();
+	// The studio server replacement, on a free loopback port; every request of the game goes to it.
+	public static readonly StudioServer server;
+
+	static Game()
+	{
+		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		server = new StudioServer(port);
+		server.Start();
+		WWW.server = "http://127.0.0.1:" + port;
+	}
 
 	public Game(params string[] profile)
 	{
 		if (profile.Length > 0)
 			File.WriteAllLines(prefs, profile);
 		Engine.Output = output.Add;
-		Social.SignOut();
+		Player.Start(prefs);
+	}
+
+	// Quits and starts again on the same profile.
+	public void Restart()
+	{
+		Player.End();
+		output.Clear();
 		Player.Start(prefs);
 	}
 
