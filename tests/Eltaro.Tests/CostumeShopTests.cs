@@ -3,13 +3,12 @@ using Xunit;
 
 public class CostumeShopTests
 {
-	// A profile with the given coins, on costume select of Burai (map select sends the player there).
+	// A profile with the given coins, on costume select of Burai (as map select sends the player there).
 	static Game OnCostumeSelect(int coins)
 	{
 		Game game = new Game("EltaRoSecond=Second Release", "Tutor=1", "Map1=1", "Coin=" + coins, "SC_COIN=" + Game.Md5("" + coins));
 		game.Do("wait 0.5");
 		game.DM.map = DataManager.MapName.ARAB;
-		game.GM.gameState = GameManager.SceneState.MAP_SELECT;
 		game.GM.nextState = GameManager.SceneState.COSTUME_SELECT;
 		game.GM.changeScene = true;
 		return game.Do("wait 0.5");
