@@ -86,7 +86,7 @@ public class DataManager : MonoBehaviour
 	// Eltaro on line i has z = zCharacter - i; victims zVictim - i, obstacles zVictim - i - 0.1
 	public float zCharacter = -0.5f;
 	public float zVictim = 0f;
-	// Eltaro's start (line 2); x - eltaroInitPos.x is how far the run has gone
+	// Eltaro's start (line 2); the street moves past him, and x - eltaroInitPos.x is how far his dashes carried him
 	public Vector3 eltaroInitPos = new Vector3(3f, -1.7f, -2.5f);
 	public float speedAll = 5f;
 	public float eltaroMoveSpeed = 15f;

@@ -270,6 +270,7 @@ public class OpenigControll : MonoBehaviour {
 		blackscreen[1].transform.localPosition = Vector3.MoveTowards (blackscreen [1].transform.localPosition, new Vector3 (blackscreen [1].transform.localPosition.x, YendPos [1], blackscreen [1].transform.localPosition.z), 3.5f*Time.deltaTime);
 		if (Vector3.Distance (blackscreen [0].transform.localPosition, new Vector3 (blackscreen [0].transform.localPosition.x, YendPos [0], blackscreen [0].transform.localPosition.z)) <= 0.01f) {
 			GM.changeScene = true;
+			boolTest = false;
 		}
 	}
 
