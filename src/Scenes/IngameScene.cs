@@ -29,7 +29,7 @@ public static partial class SceneLoader
 
 		GameObject controller = new GameObject("Controller");
 		ObjectController OC = controller.AddComponent<ObjectController>();
-		controller.AddComponent<BossController>();
+		Bosses(controller.AddComponent<BossController>());
 		controller.AddComponent<SpawnSystem>();
 		LoadSystemsObject LSO = controller.AddComponent<LoadSystemsObject>();
 		LSO.victimList = new List<GameObject>();

@@ -111,19 +111,20 @@ namespace UnityEngine
 		{
 			if (clip == null) return;
 			remaining = loop ? float.PositiveInfinity : clip.length;
-			Heard(clip, volume);
+			Heard(clip, volume, loop);
 		}
 		public void PlayOneShot(AudioClip one, float volumeScale = 1f)
 		{
 			if (one == null) return;
 			remaining = Math.Max(remaining, one.length);
-			Heard(one, volume * volumeScale);
+			Heard(one, volume * volumeScale, false);
 		}
 		public void Stop() { remaining = 0; }
-		void Heard(AudioClip c, float v)
+		// a one-shot plays once, even on a looping source
+		void Heard(AudioClip c, float v, bool looped)
 		{
 			bool silent = mute || v <= 0 || AudioListener.volume <= 0;
-			Engine.Print("[sound] " + c.name + (loop ? " (loop)" : "") + (silent ? " (silent)" : "") + " on " + gameObject.name);
+			Engine.Print("[sound] " + c.name + (looped ? " (loop)" : "") + (silent ? " (silent)" : "") + " on " + gameObject.name);
 		}
 		internal override void Tick(float dt) { if (!float.IsInfinity(remaining)) remaining = Math.Max(0, remaining - Time.step); }
 	}

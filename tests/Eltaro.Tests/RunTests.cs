@@ -6,7 +6,7 @@ using Xunit;
 // The opening and the run on Puspitara in TheMan's costume, reached as map select's Next reaches them.
 public class RunTests
 {
-	static Game Start(GameManager.SceneState scene, int seed)
+	internal static Game Start(GameManager.SceneState scene, int seed)
 	{
 		UnityEngine.Random.InitState(seed);
 		Game game = new Game("EltaRoSecond=Second Release", "Tutor=1", "Coin=0", "SC_COIN=" + Game.Md5("0"));
@@ -19,10 +19,10 @@ public class RunTests
 		return game;
 	}
 
-	static ObjectController OC { get { return GameObject.Find("Controller").GetComponent<ObjectController>(); } }
-	static EltaroController Eltaro { get { return GameObject.Find("ELTARO").GetComponent<EltaroController>(); } }
+	internal static ObjectController OC { get { return GameObject.Find("Controller").GetComponent<ObjectController>(); } }
+	internal static EltaroController Eltaro { get { return GameObject.Find("ELTARO").GetComponent<EltaroController>(); } }
 
-	static void Until(Game game, Func<bool> done, float seconds = 60)
+	internal static void Until(Game game, Func<bool> done, float seconds = 60)
 	{
 		for (float t = 0; t < seconds && !done(); t += 0.1f)
 			game.Do("wait 0.1");

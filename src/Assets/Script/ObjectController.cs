@@ -135,7 +135,9 @@ public class ObjectController : MonoBehaviour
 		objects.AddRange(LSO.obstacleList);
 		foreach (GameObject obj in objects)
 		{
-			obj.transform.position -= new Vector3(globalSpeed * Time.deltaTime, 0, 0);
+			// the street carries what lies on it; what another object holds (a boss's rocket, its shrapnel) moves with it
+			if (obj.transform.parent == null)
+				obj.transform.position -= new Vector3(globalSpeed * Time.deltaTime, 0, 0);
 			ObjectScript os = obj.GetComponent<ObjectScript>();
 			Bounds b = obj.GetComponent<SpriteRenderer>().bounds;
 			bool touch = Mathf.Abs(b.center.x - eltaro.center.x) < (b.size.x + eltaro.size.x) / 2;
@@ -194,7 +196,9 @@ public class ObjectController : MonoBehaviour
 		SpriteRenderer sr = obj.GetComponent<SpriteRenderer>();
 		obj.AddComponent<TextureDivider>().Init(sr.sprite.texture, obj, Random.Range(0, 2), 2f);
 		sr.enabled = false;
-		Destroy(obj, 1f);
+		// what another object holds goes with it
+		if (obj.transform.parent == null)
+			Destroy(obj, 1f);
 
 		if (os.tipe == ObjectType.Obstacle)
 		{

@@ -427,7 +427,7 @@ public class EltaroController : MonoBehaviour
                                     ChangeLine(currentLine);
 
                                     //if Object is not boss
-                                    if (targetObject.GetComponent<ObjectScript>().tipe == 0)
+                                    if (targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == 0)
                                     {
                                         ragePoint += GM.DM.eltaroRageIncPoint + (GM.DM.eltaroRageIncPoint * OC.rageMultiplier * 0.1f);
                                     }
@@ -446,7 +446,7 @@ public class EltaroController : MonoBehaviour
 
                                     GM.playSFX(this.gameObject, GameManager.NameAudio.Hack, false, 0.7f);
 
-                                    if (onPu == true && targetObject.GetComponent<ObjectScript>().tipe == 0)
+                                    if (onPu == true && targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == 0)
                                     {
                                         if (Random.Range(0, 100) < chanceSpawnPU)
                                         {
