@@ -93,7 +93,8 @@ public static partial class SceneLoader
 
 	static GameObject GameOverButton(string name, Transform c, float x, float y)
 	{
-		GameObject button = Art.Button<GOMenuController>(name, c, new Vector3(x, y, 0.1f), Art.Sprite(name, 0.4f, 0.2f)).gameObject;
+		// behind the buttons of the dialog that GameManager shows over them (at z 0.4, its buttons 0.1 nearer)
+		GameObject button = Art.Button<GOMenuController>(name, c, new Vector3(x, y, 0.35f), Art.Sprite(name, 0.4f, 0.2f)).gameObject;
 		button.transform.localScale = new Vector3(6, 6, 1);
 		return button;
 	}

@@ -106,6 +106,13 @@ public class ObjectController : MonoBehaviour
 	{
 		if (GM.pauseGame)
 			return;
+		// a reincarnated Eltaro starts where he fell, and the game over's HideGO gets him up (an ended run is paused)
+		if (GM.DM.newGamePlus)
+		{
+			GM.DM.newGamePlus = false;
+			EC.stateEltaro = EltaroController.EltaroState.DIE;
+			GO.HideGO();
+		}
 
 		// the street and all on it go past Eltaro at globalSpeed, back up to full speed after a stumble
 		if (EC.stateEltaro != EltaroController.EltaroState.DIE && EC.stateEltaro != EltaroController.EltaroState.STUMBLE && !EC.onRage)
