@@ -24,7 +24,7 @@ public class MapSelectTests
 	}
 
 	[Fact]
-	public void UnlockWithCoinsOpensTheMapAndNextGoesToCostumeSelect()
+	public void UnlockTakesTheCoinsOrOpensTheConfirmDialogAndNextGoesToCostumeSelect()
 	{
 		using (Game game = OnMapSelect(120, Claimed))
 		{
@@ -36,7 +36,14 @@ public class MapSelectTests
 			Assert.Equal(70, game.DM.totalCoin);
 			Assert.Null(Shown("Coins[2]"));
 			Assert.Null(GameObject.Find("ReqBurai"));
-			game.Do("tap BtnNext\nwait 0.5");
+			game.Do("drag allScrollMap -150\nwait 1\ntap BtnUnlock\nwait 0.5");
+			Assert.Equal(2, GameObject.Find("allScrollMap").GetComponent<SwipeMenu>().numberOfMap);
+			Assert.Equal(70, game.DM.totalCoin);
+			Assert.NotNull(GameObject.Find("ConfirmationPop(Clone)/Btn_Shop"));
+			game.Do("tap Btn_Back\nwait 0.5");
+			Assert.Null(GameObject.Find("ConfirmationPop(Clone)"));
+			Assert.NotNull(GameObject.Find("BtnUnlock"));
+			game.Do("drag allScrollMap 150\nwait 1\ntap BtnNext\nwait 0.5");
 			Assert.Equal("[scene] COSTUME_SELECT", game.output.Last(line => line.StartsWith("[scene]")));
 			Assert.Equal(DataManager.MapName.ARAB, game.DM.map);
 			var saved = game.Saved();
@@ -48,14 +55,11 @@ public class MapSelectTests
 	}
 
 	[Fact]
-	public void SwipingMovesBetweenMapsAndTheFirstMapGoesStraightToTheOpening()
+	public void FirstMapGoesStraightToTheOpening()
 	{
 		using (Game game = OnMapSelect(0, Claimed))
 		{
-			game.Do("tap BtnMapPuspitara\nwait 0.5\ndrag allScrollMap -150\nwait 1");
-			Assert.Equal(1, GameObject.Find("allScrollMap").GetComponent<SwipeMenu>().numberOfMap);
-			Assert.NotNull(GameObject.Find("BtnUnlock"));
-			game.Do("drag allScrollMap 150\nwait 1\ntap BtnNext\nwait 0.5");
+			game.Do("tap BtnMapPuspitara\nwait 0.5\ntap BtnNext\nwait 0.5");
 			Assert.Equal("[scene] OPENING_SCENE", game.output.Last(line => line.StartsWith("[scene]")));
 			Assert.Equal(DataManager.MapName.INDONESIA, game.DM.map);
 			Assert.Equal(CostumeController.CostumeAnim.TheMan, game.GM.costume);
