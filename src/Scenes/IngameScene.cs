@@ -54,6 +54,12 @@ public static partial class SceneLoader
 		SC.spriteRendererAllDigitCoin = Digits("Coin", c, new Vector3(7.6f, 3f, 3f), 4, -0.3f, SC.spriteAllNumberCoin);
 		SC.spriteRendererAllDigitRage1 = Digits("Price", rage1.transform, new Vector3(0.3f, -0.3f, -0.1f), 3, -0.2f, SC.spriteAllNumberPrice);
 		SC.spriteRendererAllDigitRage2 = Digits("Price", rage2.transform, new Vector3(0.3f, -0.3f, -0.1f), 3, -0.2f, SC.spriteAllNumberPrice);
+		// a price's tens and hundreds wait for updatePriceRage1/2 to show them
+		for (int i = 1; i < 3; i++)
+		{
+			SC.spriteRendererAllDigitRage1[i].gameObject.SetActive(false);
+			SC.spriteRendererAllDigitRage2[i].gameObject.SetActive(false);
+		}
 
 		// the combo: its title (ComboObj[0]) and the count (ComboObj[1]) with its digits
 		SC.ComboObj = new[] { Art.Object("Combo", c, new Vector3(0, 3.4f, 3f), Art.Sprite("ComboObj[0]", 0.3f, 0.1f)),

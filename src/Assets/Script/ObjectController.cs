@@ -25,6 +25,7 @@ public class ObjectController : MonoBehaviour
 	public int countVictim;
 	public bool transit;
 	public bool shake;
+	// a test switch: Menu_Rage2 buys rage 2 even while the run is paused (off in the scene)
 	public bool testOnce;
 
 	// the costume's def, rage and score bonuses
@@ -98,6 +99,8 @@ public class ObjectController : MonoBehaviour
 			SC.chckScore = GameManager.NumberToWords(GM.DM.tmp_score);
 		}
 		SC.updateCoin();
+		SC.updatePriceRage1();
+		SC.updatePriceRage2();
 		GM.music.loop = true;
 		GM.playMusic(music[(int)GM.DM.map]);
 	}
