@@ -25,6 +25,7 @@ public class ObjectController : MonoBehaviour
 	public int countVictim;
 	public bool transit;
 	public bool shake;
+	// a test switch: Menu_Rage2 buys rage 2 even while the run is paused (off in the scene)
 	public bool testOnce;
 
 	// the costume's def, rage and score bonuses
@@ -98,6 +99,8 @@ public class ObjectController : MonoBehaviour
 			SC.chckScore = GameManager.NumberToWords(GM.DM.tmp_score);
 		}
 		SC.updateCoin();
+		SC.updatePriceRage1();
+		SC.updatePriceRage2();
 		GM.music.loop = true;
 		GM.playMusic(music[(int)GM.DM.map]);
 	}
@@ -106,6 +109,13 @@ public class ObjectController : MonoBehaviour
 	{
 		if (GM.pauseGame)
 			return;
+		// a reincarnated Eltaro starts where he fell, and the game over's HideGO gets him up (an ended run is paused)
+		if (GM.DM.newGamePlus)
+		{
+			GM.DM.newGamePlus = false;
+			EC.stateEltaro = EltaroController.EltaroState.DIE;
+			GO.HideGO();
+		}
 
 		// the street and all on it go past Eltaro at globalSpeed, back up to full speed after a stumble
 		if (EC.stateEltaro != EltaroController.EltaroState.DIE && EC.stateEltaro != EltaroController.EltaroState.STUMBLE && !EC.onRage)
