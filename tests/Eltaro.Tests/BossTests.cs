@@ -27,7 +27,7 @@ public class BossTests
 		game.DM.tmpBossLevel = level;
 		game.GM.nextState = GameManager.SceneState.INGAME;
 		game.GM.changeScene = true;
-		game.Do("wait 0.1");
+		RunTests.Until(game, () => GameObject.Find("ELTARO") != null && RunTests.Eltaro.stateEltaro == EltaroController.EltaroState.IDLE, 2);
 		return game;
 	}
 
