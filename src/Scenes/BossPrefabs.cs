@@ -27,20 +27,23 @@ public static partial class SceneLoader
 		bosses[6] = Engine.Prefab(Head);
 		bosses[7] = Engine.Prefab(Android);
 
-		rocket = WithChild(Scaled("Rocket", "rocket", 0.2f, 0.06f), "Smoke", 0.05f);
+		rocket = Scaled("Rocket", "rocket", 0.2f, 0.06f);
+		Child(rocket, "Smoke", 0.05f);
 		rocket.AddComponent<BoxCollider2D>();
-		curvedRocket = WithChild(Scaled("CurvedRocket", "curvedRocket", 0.2f, 0.06f), "Sharpnel", 0.08f);
+		curvedRocket = Scaled("CurvedRocket", "curvedRocket", 0.2f, 0.06f);
+		Child(curvedRocket, "Sharpnel", 0.08f);
 		curvedRocket.AddComponent<RocketCurved>();
-		runningGrenade = WithChild(Scaled("RunningGrenade", "runningGrenade", 0.1f, 0.1f), "Cannon", 0.1f);
+		runningGrenade = Scaled("RunningGrenade", "runningGrenade", 0.1f, 0.1f);
+		Child(runningGrenade, "Cannon", 0.1f);
 		runningGrenade.AddComponent<GrenadeRunning>();
 
 		homingRocket = Scaled("RocketAndroid", "homingRocket", 0.15f, 0.05f);
 		Movement3 M3 = homingRocket.AddComponent<Movement3>();
 		M3.target = Art.Object("Target", homingRocket.transform, Vector3.zero, null).transform;
 		// its rocket takes Eltaro's line with it when it goes for him
-		M3.rudal = WithChild(homingRocket, "Rocket", 0.1f).transform.Find("Rocket");
+		M3.rudal = Child(homingRocket, "Rocket", 0.1f).transform;
 		M3.rudal.gameObject.AddComponent<ObjectScript>();
-		M3.smoke = WithChild(homingRocket, "Smoke", 0.05f).transform.Find("Smoke");
+		M3.smoke = Child(homingRocket, "Smoke", 0.05f).transform;
 		M3.speedMisiile = 3f;
 		M3.minSpeedMove = 2f;
 		M3.maxSpeedMove = 3f;
@@ -50,7 +53,7 @@ public static partial class SceneLoader
 		laserPoint = Engine.Prefab(() => new GameObject("LaserPoint"));
 		laserPoint.AddComponent<LineRenderer>();
 		LaserControl point = laserPoint.AddComponent<LaserControl>();
-		point.destination = WithChild(laserPoint, "TargetLaser", 0.1f).transform.Find("TargetLaser");
+		point.destination = Child(laserPoint, "TargetLaser", 0.1f).transform;
 		point.destination.gameObject.AddComponent<LaserControl>();
 
 		storms = new GameObject[3];
@@ -80,11 +83,10 @@ public static partial class SceneLoader
 		BC.shocked = shocked;
 	}
 
-	// Adds a small placeholder child NAME to the prefab.
-	static GameObject WithChild(GameObject prefab, string name, float size)
+	// A small placeholder child NAME of the prefab.
+	static GameObject Child(GameObject prefab, string name, float size)
 	{
-		Art.Object(name, prefab.transform, Vector3.zero, Art.Sprite(name, size, size));
-		return prefab;
+		return Art.Object(name, prefab.transform, Vector3.zero, Art.Sprite(name, size, size));
 	}
 
 	// Zipang's level-4 head: two big lasers and three drones with small lasers.
