@@ -39,7 +39,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public int sortingOrder;
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
@@ -47,7 +46,6 @@ namespace UnityEngine
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX, flipY;
 		public override Bounds bounds
 		{
 			get
@@ -62,11 +60,8 @@ namespace UnityEngine
 	public class LineRenderer : Renderer
 	{
 		Vector3[] points = new Vector3[2];
-		public int positionCount { get { return points.Length; } set { Array.Resize(ref points, value); } }
-		public float startWidth, endWidth;
+		float startWidth, endWidth;
 		public void SetPosition(int index, Vector3 position) { points[index] = position; }
-		public Vector3 GetPosition(int index) { return points[index]; }
-		public void SetVertexCount(int count) { positionCount = count; }
 		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
 	}
 
@@ -103,7 +98,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop, mute, playOnAwake;
+		public bool loop;
 		float remaining;
 
 		public bool isPlaying { get { return remaining > 0; } }
@@ -123,7 +118,7 @@ namespace UnityEngine
 		// a one-shot plays once, even on a looping source
 		void Heard(AudioClip c, float v, bool looped)
 		{
-			bool silent = mute || v <= 0 || AudioListener.volume <= 0;
+			bool silent = v <= 0 || AudioListener.volume <= 0;
 			Engine.Print("[sound] " + c.name + (looped ? " (loop)" : "") + (silent ? " (silent)" : "") + " on " + gameObject.name);
 		}
 		internal override void Tick(float dt) { if (!float.IsInfinity(remaining)) remaining = Math.Max(0, remaining - Time.step); }
@@ -133,7 +128,6 @@ namespace UnityEngine
 	{
 		public Vector2 offset;
 		public Vector2 size = new Vector2(1, 1);
-		public bool isTrigger;
 
 		internal override void OnAdded()
 		{

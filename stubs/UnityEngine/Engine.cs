@@ -22,7 +22,6 @@ namespace UnityEngine
 		// Where everything a person would see or hear is printed.
 		public static Action<string> Output = Console.WriteLine;
 		public static bool Quitting { get; internal set; }
-		public static int Frame { get; private set; }
 
 		public static void Print(string line) { Output(line); }
 
@@ -32,7 +31,7 @@ namespace UnityEngine
 			Build(scene);
 		}
 
-		public static void Reset()
+		static void Reset()
 		{
 			roots.Clear();
 			coroutines.Clear();
@@ -40,7 +39,6 @@ namespace UnityEngine
 			pendingScene = -1;
 			pressed = hovered = null;
 			Quitting = false;
-			Frame = 0;
 			Time.Reset();
 			Input.Reset();
 			Camera.mainCamera = null;
@@ -64,7 +62,6 @@ namespace UnityEngine
 
 		static void Build(int index)
 		{
-			SceneManagement.SceneManager.current = index;
 			building = true;
 			List<GameObject> before = roots.ToList();
 			try { SceneBuilder?.Invoke(index); }
@@ -285,7 +282,6 @@ namespace UnityEngine
 		// One frame of the player loop.
 		public static void Step()
 		{
-			Frame++;
 			Time.Advance();
 			List<MonoBehaviour> live = Live().ToList();
 			foreach (MonoBehaviour mb in live)

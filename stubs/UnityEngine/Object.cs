@@ -8,7 +8,6 @@ using System.Reflection;
 namespace UnityEngine
 {
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 
 	public class Object
 	{
@@ -84,7 +83,6 @@ namespace UnityEngine
 				if (!c.destroyed && c is T) return c as T;
 			return null;
 		}
-		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 
 		public static GameObject Find(string name)
 		{
@@ -113,8 +111,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public void SendMessage(string method) { Engine.Send(this, method); }
 	}
 
 	public class Component : Object
@@ -123,7 +119,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		internal virtual void OnAdded() { }
 		internal virtual void OnCloned(Dictionary<Object, Object> map) { }
 		internal virtual void Tick(float dt) { }
@@ -132,7 +127,6 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -161,11 +155,8 @@ namespace UnityEngine
 			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, null));
 		}
-		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
 		public static void print(object message) { Debug.Log(message); }
 	}
-
-	public enum Space { World, Self }
 
 	public class Transform : Component, IEnumerable
 	{
@@ -201,8 +192,6 @@ namespace UnityEngine
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Vector3 lossyScale
@@ -224,11 +213,6 @@ namespace UnityEngine
 			get { return parentT == null ? localPosition : parentT.TransformPoint(localPosition); }
 			set { localPosition = parentT == null ? value : parentT.InverseTransformPoint(value); }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -241,16 +225,10 @@ namespace UnityEngine
 			return new Vector3(Div(l.x, s.x), Div(l.y, s.y), Div(l.z, s.z));
 		}
 
-		public void Translate(Vector3 v) { Translate(v, Space.Self); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(Vector3 v, Space space) { position = position + (space == Space.Self ? rotation * v : v); }
-		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(Vector3 euler, Space space)
-		{
-			if (space == Space.Self) localRotation = localRotation * Quaternion.Euler(euler);
-			else rotation = Quaternion.Euler(euler) * rotation;
-		}
+		// in local space, as the scripts call them
+		public void Translate(Vector3 v) { position = position + rotation * v; }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+		public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
 		public void LookAt(Vector3 target)
 		{
 			Vector3 f = (target - position).normalized;
@@ -259,7 +237,6 @@ namespace UnityEngine
 			float pitch = -Mathf.Atan2(f.y, Mathf.Sqrt(f.x * f.x + f.z * f.z)) * Mathf.Rad2Deg;
 			rotation = Quaternion.Euler(pitch, yaw, 0);
 		}
-		public void LookAt(Transform target) { LookAt(target.position); }
 
 		public Transform Find(string path)
 		{

@@ -17,17 +17,15 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		internal static void Advance()
 		{
 			deltaTime = step * timeScale;
 			time += deltaTime;
-			unscaledTime += step;
 		}
-		internal static void Reset() { timeScale = 1f; deltaTime = 0; time = 0; unscaledTime = 0; }
+		internal static void Reset() { timeScale = 1f; deltaTime = 0; time = 0; }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace, Menu, Home }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -56,8 +54,7 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 854, height = 480;
-		public static bool fullScreen;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
 	}
 
 	public static class Application
@@ -79,7 +76,6 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Engine.Print("[log] " + message); }
 		public static void LogWarning(object message) { Engine.Print("[warning] " + message); }
-		public static void LogError(object message) { Engine.Print("[error] " + message); }
 	}
 
 	// Kept in a plain text file, one "key=value" a line; the file is named by PlayerPrefs.path
@@ -111,23 +107,16 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(); }
 		public static void SetString(string key, string value) { Values[key] = value; }
-		public static void SetFloat(string key, float value) { Values[key] = value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			string s; int v;
 			return Values.TryGetValue(key, out s) && int.TryParse(s, out v) ? v : defaultValue;
-		}
-		public static float GetFloat(string key, float defaultValue = 0)
-		{
-			string s; float v;
-			return Values.TryGetValue(key, out s) && float.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
 		}
 		public static string GetString(string key, string defaultValue = "")
 		{
 			string s;
 			return Values.TryGetValue(key, out s) ? s : defaultValue;
 		}
-		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void Save() { File.WriteAllLines(path, Lines().ToArray()); }
 	}
 
@@ -146,7 +135,7 @@ namespace UnityEngine
 
 	// A real HTTP request, answered before the next frame (a fast network). The ELTARO_SERVER setting
 	// (e.g. http://127.0.0.1:8931) replaces every request's scheme, host and port; the path and query stay.
-	public class WWW : IDisposable
+	public class WWW
 	{
 		public static string server = Environment.GetEnvironmentVariable("ELTARO_SERVER");
 		public string url { get; private set; }
@@ -185,22 +174,14 @@ namespace UnityEngine
 			return server.TrimEnd('/') + u.PathAndQuery;
 		}
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-		public void Dispose() { }
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		public int buildIndex;
-	}
-
 	public static class SceneManager
 	{
-		internal static int current;
 		public static void LoadScene(int index) { Engine.LoadScene(index); }
-		public static Scene GetActiveScene() { return new Scene { buildIndex = current }; }
 	}
 }
 
