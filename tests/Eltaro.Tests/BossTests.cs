@@ -9,7 +9,7 @@ public class BossTests
 	static BossController BC { get { return RunTests.OC.GetComponent<BossController>(); } }
 
 	// Empties the street, so that only what the boss throws can hurt Eltaro.
-	static void ClearStreet()
+	internal static void ClearStreet()
 	{
 		LoadSystemsObject LSO = RunTests.OC.GetComponent<LoadSystemsObject>();
 		foreach (GameObject o in LSO.victimList.Concat(LSO.obstacleList))

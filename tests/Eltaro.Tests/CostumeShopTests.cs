@@ -24,17 +24,19 @@ public class CostumeShopTests
 			Assert.Equal("tittleEltaro[5]", Sprite("TittleEltaro"));
 			game.Do("drag 200\nwait 1");
 			Assert.Equal(CostumeController.CostumeAnim.TheMan, game.GM.costume);
+			// the costume shown is the one charged
+			game.DM.costumeStatus.price[4] = 35;
 			game.Do("drag 200\nwait 1");
 			Assert.Equal("tittleEltaro[6]", Sprite("TittleEltaro"));
-			Assert.Equal("allCharWhite[2]", Sprite("StatCoin"));
+			Assert.Equal("allCharWhite[3]", Sprite("StatCoin"));
 			Assert.Equal("allCharRed[1]", Sprite("StatDef"));
 			Assert.Null(GameObject.Find("Btn_Play"));
 			game.Do("tap Btn_Buy\nwait 0.5\ntap ConfirmationPop(Clone)/Btn_Buy\nwait 0.2");
 			Assert.Contains("[scene] OPENING_SCENE", game.output);
 			Assert.Equal(CostumeController.CostumeAnim.Shadow, game.GM.costume);
 			var saved = game.Saved();
-			Assert.Equal("480", saved["Coin"]);
-			Assert.Equal(Game.Md5("480"), saved["SC_COIN"]);
+			Assert.Equal("465", saved["Coin"]);
+			Assert.Equal(Game.Md5("465"), saved["SC_COIN"]);
 		}
 	}
 

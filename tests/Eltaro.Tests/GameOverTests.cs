@@ -27,16 +27,31 @@ public class GameOverTests
 	}
 
 	// Slashes victims until the score reaches the points, then a hit kills him; a tap skips the tally.
-	static long Die(Game game, long points)
+	static long Die(Game game, long points, bool skip = true)
 	{
 		for (int i = 0; i < 60 && SC.newScoreGO < points; i++)
 			game.Do("wait 0.5\ntap");
 		GameObject.Find("ELTARO").GetComponent<EltaroController>().EltaroHit(100);
 		for (int i = 0; i < 50 && OC.GO.idxState != 8; i++)
 			game.Do("wait 0.1");
+		if (!skip)
+			return SC.newScoreGO;
 		game.Do("tap\nwait 0.2");
 		Assert.Equal(9, OC.GO.idxState);
 		return SC.newScoreGO;
+	}
+
+	// The score that the game over shows.
+	static long Shown()
+	{
+		long shown = 0, unit = 1;
+		foreach (SpriteRenderer digit in SC.spriteRendererAllDigitGameOver)
+		{
+			if (digit.gameObject.activeSelf)
+				shown += unit * (digit.sprite.name[digit.sprite.name.Length - 2] - '0');
+			unit *= 10;
+		}
+		return shown;
 	}
 
 	static int Count(Game game, string line) { return game.output.Count(l => l == line); }
@@ -54,6 +69,25 @@ public class GameOverTests
 			game.Do("wait 0.5");
 			Assert.Equal(score, game.DM.mapStat.score[0]);
 			Assert.Equal(Game.Md5("" + score), game.Saved()["ScMap0Ck"]);
+		}
+	}
+
+	[Fact]
+	public void UntappedTheTallyCountsUpToTheScoreOnce()
+	{
+		using (Game game = Run(DataManager.MapName.INDONESIA, 0))
+		{
+			long score = Die(game, 30, false), shown = 0;
+			// frames at a device's pace while the count runs on its thread
+			for (int i = 0; i < 40; i++)
+			{
+				System.Threading.Thread.Sleep(16);
+				game.Do("wait 0.01");
+				Assert.True(Shown() >= shown, Shown() + " after " + shown);
+				shown = Shown();
+			}
+			Assert.Equal(9, OC.GO.idxState);
+			Assert.Equal(score, shown);
 		}
 	}
 

@@ -59,6 +59,21 @@ public class IngameMenuTests
 	}
 
 	[Fact]
+	public void Rage1HopsOnAlongTheStreet()
+	{
+		UnityEngine.Random.InitState(4);
+		using (Game game = InRun(500))
+		{
+			game.Do("tap Menu_Rage1\nwait 0.5\ntap ConfirmationPop(Clone)/Btn_Buy\nwait 0.1");
+			Assert.Equal(1, Eltaro.rageLevel);
+			BossTests.ClearStreet();
+			float x = Eltaro.transform.position.x;
+			game.Do("wait 2.4");
+			Assert.True(Eltaro.transform.position.x - x > 12, "hopped " + (Eltaro.transform.position.x - x));
+		}
+	}
+
+	[Fact]
 	public void Rage2IsBoughtWithCoins()
 	{
 		using (Game game = InRun(500))

@@ -258,6 +258,8 @@ public class LaserMovement : MonoBehaviour {
                     if(bollLaserOn) {
                         doLaser.target = Laser.Target.XEltaro;
                     }
+                    else
+                        doLaser.target = Laser.Target.None;
                 }
                 else {
                     mainRandomY[i] = Random.Range(mainBoss.transform.localPosition.y-3, mainBoss.transform.localPosition.y+4);

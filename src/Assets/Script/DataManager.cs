@@ -26,8 +26,7 @@ public class DataManager : MonoBehaviour
 	// One entry per costume:
 	// 0 TheMan, 1 Trucker, 2 Treader, 3 Rider, 4 Shadow, 5 ColdDrifter,
 	// 6 Bergbreaker, 7 Pathfinder, 8 Warrior, 9 Oyabun, 10 Brave.
-	// Each map offers TheMan, its own costume (free) and one to buy; the ones
-	// to buy share one price (the purchase charges price[2]).
+	// Each map offers TheMan, its own costume (free) and one to buy.
 	// def, rage and score are bonuses from -9 to 9.
 	[System.Serializable]
 	public class CostumeStatus

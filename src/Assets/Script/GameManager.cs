@@ -8,10 +8,10 @@ using GooglePlayGames;
 
 public class GameManager : MonoBehaviour
 {
-	private string SKU_GOOGLE_IAP_30 = "eltaro_coin_30";
-	private string SKU_GOOGLE_IAP_150 = "eltaro_coin_150";
-	private string SKU_GOOGLE_IAP_300 = "eltaro_coin_300";
-	private string SKU_GOOGLE_IAP_600 = "eltaro_coin_600";
+	private const string SKU_GOOGLE_IAP_30 = "eltaro_coin_30";
+	private const string SKU_GOOGLE_IAP_150 = "eltaro_coin_150";
+	private const string SKU_GOOGLE_IAP_300 = "eltaro_coin_300";
+	private const string SKU_GOOGLE_IAP_600 = "eltaro_coin_600";
 	private string GOOGLE_PK = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 	public AssetsManager AM;
 	public DataManager DM;
@@ -227,24 +227,24 @@ public class GameManager : MonoBehaviour
 	
 	void OnConsumePurchaseSucceeded (OnePF.Purchase purchase)
 	{
-		switch (Purchase_State) 
+		switch (purchase.Sku) 
 		{
-		case Pstate.COIN_30:
+		case SKU_GOOGLE_IAP_30:
 			DM.totalCoin+=30;
                 if(md5Checker!=Md5Sum(""+DM.totalCoin))
                     PenaltyHack();
 			break;			
-		case Pstate.COIN_150:
+		case SKU_GOOGLE_IAP_150:
 			DM.totalCoin+=165;
                 if(md5Checker!=Md5Sum(""+DM.totalCoin))
                     PenaltyHack();
 			break;			
-		case Pstate.COIN_300:
+		case SKU_GOOGLE_IAP_300:
 			DM.totalCoin+=345;
                 if(md5Checker!=Md5Sum(""+DM.totalCoin))
                     PenaltyHack();
 			break;			
-		case Pstate.COIN_600:
+		case SKU_GOOGLE_IAP_600:
 			DM.totalCoin+=720;
                 if(md5Checker!=Md5Sum(""+DM.totalCoin))
                     PenaltyHack();

@@ -97,7 +97,7 @@ public class Parabolic : MonoBehaviour
                 startPosR = new Vector3(transform.position.x, transform.position.y, transform.position.z);
                 hopHeight = hopHeight * -1;
                 speedMultiplier = speedMultiplier * -1;
-                dest = new Vector3(transform.position.x + distance, transform.position.y, transform.position.z);
+                pos = new Vector3(transform.position.x + distance, transform.position.y, transform.position.z);
             }
         }
     }

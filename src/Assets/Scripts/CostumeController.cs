@@ -54,6 +54,7 @@ public class CostumeController : MonoBehaviour {
 	public GameObject play;
 
 	public bool onButton;
+	public int price;
 
 	// COIN
 	public SpriteRenderer[] spriteRendererAllDigitCoin;
@@ -281,7 +282,7 @@ public class CostumeController : MonoBehaviour {
 			break;
 		}
 
-		int price = GM.DM.costumeStatus.price [id];
+		price = GM.DM.costumeStatus.price [id];
 		int def = GM.DM.costumeStatus.def [id];
 		int rage = GM.DM.costumeStatus.rage [id];
 		int score = GM.DM.costumeStatus.score [id];
@@ -367,8 +368,8 @@ public class CostumeController : MonoBehaviour {
 
 	public void PurchaseCostume()
 	{
-		GM.md5Checker = GM.Md5Sum ("" + (GM.DM.totalCoin - GM.DM.costumeStatus.price [2]));
-		GM.DM.totalCoin -= GM.DM.costumeStatus.price [2];
+		GM.md5Checker = GM.Md5Sum ("" + (GM.DM.totalCoin - price));
+		GM.DM.totalCoin -= price;
 		GM.SaveCoin ();
 		updateCoin (GM.DM.totalCoin);
 

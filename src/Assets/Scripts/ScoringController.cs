@@ -375,6 +375,7 @@ public class ScoringController : MonoBehaviour {
 					}
 					scoringGOdone = true;
 					scoreGO = newScoreGO;
+					stopThread2 = true;
 				} else {
 					scoringGOdone = true;
 					scoreGO = newScoreGO;

@@ -56,7 +56,7 @@ public class TextureDivider : MonoBehaviour
         {
             if (splitH)
             {
-                smallerImage = Sprite.Create(source, new Rect(0 + (textWidth * i), 0, textWidth, textHeight), new Vector2(textWidth / 4, 0));
+                smallerImage = Sprite.Create(source, new Rect(0 + (textWidth * i), 0, textWidth, textHeight), new Vector2(0.25f, 0));
             }
             else
             {

@@ -45,7 +45,7 @@ public class CostumeButtonController : MonoBehaviour {
 		{
 			buy = false;
 
-			if (GM.DM.totalCoin >= GM.DM.costumeStatus.price[2])
+			if (GM.DM.totalCoin >= GameObject.Find("Controller").GetComponent<CostumeController>().price)
 				GM.ShowConfirmDialog(0);
 			else
 				GM.ShowConfirmDialog(1);
