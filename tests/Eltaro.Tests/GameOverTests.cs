@@ -26,7 +26,7 @@ public class GameOverTests
 		return game.Do("wait 0.1");
 	}
 
-	// Slashes victims until the score reaches the points, then a hit kills him; a tap skips the tally.
+	// Slashes victims until the score reaches the points, then a hit kills him; a tap skips the tally, unless told not to.
 	static long Die(Game game, long points, bool skip = true)
 	{
 		for (int i = 0; i < 60 && SC.newScoreGO < points; i++)
@@ -34,10 +34,11 @@ public class GameOverTests
 		GameObject.Find("ELTARO").GetComponent<EltaroController>().EltaroHit(100);
 		for (int i = 0; i < 50 && OC.GO.idxState != 8; i++)
 			game.Do("wait 0.1");
-		if (!skip)
-			return SC.newScoreGO;
-		game.Do("tap\nwait 0.2");
-		Assert.Equal(9, OC.GO.idxState);
+		if (skip)
+		{
+			game.Do("tap\nwait 0.2");
+			Assert.Equal(9, OC.GO.idxState);
+		}
 		return SC.newScoreGO;
 	}
 
@@ -83,8 +84,9 @@ public class GameOverTests
 			{
 				System.Threading.Thread.Sleep(16);
 				game.Do("wait 0.01");
-				Assert.True(Shown() >= shown, Shown() + " after " + shown);
-				shown = Shown();
+				long now = Shown();
+				Assert.True(now >= shown, now + " after " + shown);
+				shown = now;
 			}
 			Assert.Equal(9, OC.GO.idxState);
 			Assert.Equal(score, shown);
