@@ -27,8 +27,7 @@ public class SplashController : MonoBehaviour {
 
 	public void Init(){
 		timer = 0;
-		var cloud = GameObject.Find ("GameManager");
-		GM = cloud.GetComponent<GameManager> ();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		inited = true;
 	}
 }

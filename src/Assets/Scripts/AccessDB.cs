@@ -80,19 +80,18 @@ public class AccessDB : MonoBehaviour {
         idCheck_unity3d = "JANCOK";
         getDataUserTb = new WWW("http://localhost/EltaroDB/CheckIdUserTb.php?id_php=" + idCheck_unity3d);
         yield return getDataUserTb;
-        string itemData = getDataUserTb.text;
-        print(itemData);
+        print(getDataUserTb.text);
     }
 
     public void UpdateUserTb()
     {
-        WWWForm form2 = new WWWForm();
-        form2.AddField("UserID_php", userID_unity3d);
-        form2.AddField("TotalCoin_php", totalCoin_unity3d);
-        form2.AddField("LastLogin_php", lastLogin_unity3d.ToString());
-        form2.AddField("CoinTimeStamp_php", coinTimeStamp_unity3d);
+        WWWForm form = new WWWForm();
+        form.AddField("UserID_php", userID_unity3d);
+        form.AddField("TotalCoin_php", totalCoin_unity3d);
+        form.AddField("LastLogin_php", lastLogin_unity3d.ToString());
+        form.AddField("CoinTimeStamp_php", coinTimeStamp_unity3d);
 
-        CheckUpdateUserTb = new WWW("http://localhost/EltaroDB/UpdateUserTb.php", form2);
+        CheckUpdateUserTb = new WWW("http://localhost/EltaroDB/UpdateUserTb.php", form);
 
         boolSentData = false;
     }
