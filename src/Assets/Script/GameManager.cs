@@ -387,8 +387,8 @@ public class GameManager : MonoBehaviour
 				scoreChecker[i]=PlayerPrefs.GetString("ScMap"+i+"Ck", "0");
 				if(Md5Sum(PlayerPrefs.GetString("ScoreMap" + i, "0"))!=scoreChecker[i])
 					PenaltyHack();
-				int checkisLock = PlayerPrefs.GetInt("Map" + i, 0);
-				if(checkisLock == 1)
+				int isUnlocked = PlayerPrefs.GetInt("Map" + i, 0);
+				if(isUnlocked == 1)
 					DM.mapStat.locked[i] = false;
 				else
 					DM.mapStat.locked[i] = true;
@@ -424,8 +424,8 @@ public class GameManager : MonoBehaviour
 			{
 				DM.mapStat.score[i]= System.Convert.ToInt64(PlayerPrefs.GetString("ScoreMap" + i, "0"));
 				scoreStack += System.Convert.ToInt64(PlayerPrefs.GetString("ScoreMap" + i, "0"));
-				int checkisLock = PlayerPrefs.GetInt("Map" + i, 0);
-				if(checkisLock == 1)
+				int isUnlocked = PlayerPrefs.GetInt("Map" + i, 0);
+				if(isUnlocked == 1)
 					DM.mapStat.locked[i] = false;
 				else
 					DM.mapStat.locked[i] = true;
@@ -615,10 +615,10 @@ public class GameManager : MonoBehaviour
 	AudioListener.volume = 0;
 	}
 	
-	public void playSFX(GameObject obj, NameAudio audioName, bool loop = false, float soundVolume = 0.7f)
+	public void playSFX(GameObject emitter, NameAudio audioName, bool loop = false, float soundVolume = 0.7f)
 	{
-		if(obj.GetComponent<AudioSource>() == null)
-			obj.AddComponent<AudioSource>();
+		if(emitter.GetComponent<AudioSource>() == null)
+			emitter.AddComponent<AudioSource>();
 		
 		if(!muteSFX)
 		{
@@ -667,20 +667,20 @@ public class GameManager : MonoBehaviour
 				if(!loop)
 				{
 			    soundVolume = 0.6f;
-					obj.GetComponent<AudioSource>().PlayOneShot(sfx[idx],soundVolume);
+					emitter.GetComponent<AudioSource>().PlayOneShot(sfx[idx],soundVolume);
 				}
 				else
 				{
-					obj.GetComponent<AudioSource>().loop = true;
-					obj.GetComponent<AudioSource>().clip = sfx[idx];
+					emitter.GetComponent<AudioSource>().loop = true;
+					emitter.GetComponent<AudioSource>().clip = sfx[idx];
 					if(audioName == NameAudio.Motor
 						|| audioName == NameAudio.ROBOTMOVE
 						|| audioName == NameAudio.BossJap4
 						|| audioName == NameAudio.Jetpack)
-						obj.GetComponent<AudioSource>().volume = 1.0f;
+						emitter.GetComponent<AudioSource>().volume = 1.0f;
 					else
-						obj.GetComponent<AudioSource>().volume = 0.4f;
-					obj.GetComponent<AudioSource>().Play();
+						emitter.GetComponent<AudioSource>().volume = 0.4f;
+					emitter.GetComponent<AudioSource>().Play();
 				}
 
 			}
@@ -715,8 +715,7 @@ public class GameManager : MonoBehaviour
 				SignIn();
 			else
 			{
-				long score = hiscore;
-				Social.ReportScore (score, "LEADERBOARD_ID", (bool success) => {
+				Social.ReportScore (hiscore, "LEADERBOARD_ID", (bool success) => {
 				});
 			}
 		}
