@@ -3,7 +3,7 @@ using UnityEngine;
 public class RandomMovement : MonoBehaviour
 {
     public Vector3 posX;
-    Vector3 startX;
+    Vector3 startPos;
 
     int state;
 
@@ -19,7 +19,7 @@ public class RandomMovement : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        startX = transform.localPosition;
+        startPos = transform.localPosition;
 
         state = 0;
 
@@ -71,16 +71,16 @@ public class RandomMovement : MonoBehaviour
                     break;
 
                 case 1:
-                    transform.localPosition = Vector3.MoveTowards(transform.localPosition, startX, Random.Range(speed, maxSpeed) * Time.deltaTime);
+                    transform.localPosition = Vector3.MoveTowards(transform.localPosition, startPos, Random.Range(speed, maxSpeed) * Time.deltaTime);
 
-                    if (startX.x > transform.localPosition.x)
+                    if (startPos.x > transform.localPosition.x)
                     {
                         if (transform.localScale.x > 0)
                         {
                             transform.localScale = new Vector3(-6, 6, 1);
                         }
                     }
-                    if (startX.x < transform.localPosition.x)
+                    if (startPos.x < transform.localPosition.x)
                     {
                         if (transform.localScale.x < 0)
                         {
@@ -88,7 +88,7 @@ public class RandomMovement : MonoBehaviour
                         }
                     }
 
-                    if (transform.localPosition.x == startX.x)
+                    if (transform.localPosition.x == startPos.x)
                     {
                         state = 0;
                     }
