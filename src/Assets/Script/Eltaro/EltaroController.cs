@@ -384,8 +384,8 @@ public class EltaroController : MonoBehaviour
                     {
                         if (Input.GetMouseButtonDown(0) && onRage == false)
                         {
-                                //if object is obstacle
-                                if (OC.objectInCommand.Count > 0 && OC.objectInCommand[0].GetComponent<ObjectScript>().tipe == 0)
+                                //if object is a victim
+                                if (OC.objectInCommand.Count > 0 && OC.objectInCommand[0].GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
                                 {
                                     GetComponent<Roll>().StopRoll();
 
@@ -427,7 +427,7 @@ public class EltaroController : MonoBehaviour
                                     ChangeLine(currentLine);
 
                                     //if Object is not boss
-                                    if (targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == 0)
+                                    if (targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
                                     {
                                         ragePoint += GM.DM.eltaroRageIncPoint + (GM.DM.eltaroRageIncPoint * OC.rageMultiplier * 0.1f);
                                     }
@@ -446,22 +446,22 @@ public class EltaroController : MonoBehaviour
 
                                     GM.playSFX(this.gameObject, GameManager.NameAudio.Hack, false, 0.7f);
 
-                                    if (onPu == true && targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == 0)
+                                    if (onPu == true && targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
                                     {
                                         if (Random.Range(0, 100) < chanceSpawnPU)
                                         {
                                             //create power up object
-                                            GameObject a;
+                                            GameObject powerUp;
 
                                             int rnd = Random.Range(0, 3);
 
-                                            a = Instantiate(GM.AM.PU, new Vector3(this.transform.position.x - 0.3f, this.transform.position.y + 1f, this.transform.position.z), Quaternion.identity) as GameObject;
+                                            powerUp = Instantiate(GM.AM.PU, new Vector3(this.transform.position.x - 0.3f, this.transform.position.y + 1f, this.transform.position.z), Quaternion.identity) as GameObject;
 
-                                            a.GetComponent<SpriteRenderer>().sprite = GM.AM.PowerUp[rnd];
+                                            powerUp.GetComponent<SpriteRenderer>().sprite = GM.AM.PowerUp[rnd];
 
-                                            a.GetComponent<PowerUp>().Init(gameObject, 0);
+                                            powerUp.GetComponent<PowerUp>().Init(gameObject, 0);
 
-                                            a.name = "PowerUP";
+                                            powerUp.name = "PowerUP";
 
                                             EltaroHit(-15);
 
@@ -701,20 +701,20 @@ public class EltaroController : MonoBehaviour
                     timerShadow += Time.deltaTime;
                     if (timerShadow >= GM.DM.eltaroDelayShadow)
                     {
-                        GameObject a;
+                        GameObject shadow;
                        
                         if(rageLevel == 1)
                         {
-                            a = Instantiate(GM.AM.ELTARO_SHADOW[0], new Vector3(transform.position.x - 0.5f, transform.position.y, transform.position.z + 0.25f), Quaternion.identity) as GameObject;
+                            shadow = Instantiate(GM.AM.ELTARO_SHADOW[0], new Vector3(transform.position.x - 0.5f, transform.position.y, transform.position.z + 0.25f), Quaternion.identity) as GameObject;
 
-                            a.GetComponent<Animator>().Play("Rage_Shadow_Animation", -1, gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime); //true, kasih start time baru      
+                            shadow.GetComponent<Animator>().Play("Rage_Shadow_Animation", -1, gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime); //true, kasih start time baru      
                      
                         }
                         else
                         {
-                            a = Instantiate(GM.AM.ELTARO_SHADOW[1], new Vector3(transform.position.x - 0.5f, transform.position.y, transform.position.z + 0.25f), Quaternion.identity) as GameObject;
+                            shadow = Instantiate(GM.AM.ELTARO_SHADOW[1], new Vector3(transform.position.x - 0.5f, transform.position.y, transform.position.z + 0.25f), Quaternion.identity) as GameObject;
 
-                            a.GetComponent<Animator>().Play("Rage_Shadow_Animation2", -1, gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime); //true, kasih start time baru      
+                            shadow.GetComponent<Animator>().Play("Rage_Shadow_Animation2", -1, gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime); //true, kasih start time baru      
                            
                             //Spawn NEW SLASH
                             SpawnSlashRage(new Vector3(transform.position.x + 10, transform.position.y + Random.Range(-2.0f, 2.0f), transform.position.z - 1));
@@ -749,8 +749,8 @@ public class EltaroController : MonoBehaviour
                         }
 
                         //apply speed
-                        a.GetComponent<Animator>().speed = 0;
-                        a.AddComponent<ShadowScript>().Init(OC.globalSpeed, 0, 4);
+                        shadow.GetComponent<Animator>().speed = 0;
+                        shadow.AddComponent<ShadowScript>().Init(OC.globalSpeed, 0, 4);
 
 
                         timerShadow = 0;
@@ -909,46 +909,46 @@ public class EltaroController : MonoBehaviour
             {
                 OC.SetAlertEltaro(false);
 
-                bool sameLine1 = true;
-                bool sameLine2 = true;
+                bool lineAboveFree = true;
+                bool lineBelowFree = true;
 
                 if (currentLine == 0)
                 {
-                    sameLine1 = false;
+                    lineAboveFree = false;
                 }
                 else if (currentLine == 4)
                 {
-                    sameLine2 = false;
+                    lineBelowFree = false;
                 }
 
                 for (int i = 0; i < OC.lineObsActive.Count; i++)
                 {
                     if (OC.lineObsActive[i] == currentLine - 1)
                     {
-                        sameLine1 = false;
+                        lineAboveFree = false;
                     }
                     if (OC.lineObsActive[i] == currentLine + 1)
                     {
-                        sameLine2 = false;
+                        lineBelowFree = false;
                     }
                 }
 
-                int rnd = Random.Range(0, 5);
+                int targetLine = Random.Range(0, 5);
                 Vector3 target = new Vector3(transform.position.x + 1.5f, GM.DM.eltaroLineY[currentLine], transform.position.z);
-                if (sameLine1 == true && sameLine2 == true)
+                if (lineAboveFree == true && lineBelowFree == true)
                 {
                     int rndLine = Random.Range(0, 2);
 
                     if (rndLine == 0)
                     {
-                        rnd = currentLine - 1;
+                        targetLine = currentLine - 1;
                     }
                     else
                     {
-                        rnd = currentLine + 1;
+                        targetLine = currentLine + 1;
                     }
 
-                    target = new Vector3(transform.position.x, GM.DM.eltaroLineY[rnd], transform.position.z);
+                    target = new Vector3(transform.position.x, GM.DM.eltaroLineY[targetLine], transform.position.z);
 
                     if (GetComponent<Slash>().boolChecking == true)
                     {
@@ -957,12 +957,12 @@ public class EltaroController : MonoBehaviour
 
                     ChangeAnimation(EltaroAnimationName.Roll);
 
-                    GetComponent<Roll>().Init(target, rnd);
+                    GetComponent<Roll>().Init(target, targetLine);
                 }
-                else if (sameLine1 == true)
+                else if (lineAboveFree == true)
                 {
-                    rnd = currentLine - 1;
-                    target = new Vector3(transform.position.x, GM.DM.eltaroLineY[rnd], transform.position.z);
+                    targetLine = currentLine - 1;
+                    target = new Vector3(transform.position.x, GM.DM.eltaroLineY[targetLine], transform.position.z);
 
                     if (GetComponent<Slash>().boolChecking == true)
                     {
@@ -971,12 +971,12 @@ public class EltaroController : MonoBehaviour
 
                     ChangeAnimation(EltaroAnimationName.Roll);
 
-                    GetComponent<Roll>().Init(target, rnd);
+                    GetComponent<Roll>().Init(target, targetLine);
                 }
-                else if (sameLine2 == true)
+                else if (lineBelowFree == true)
                 {
-                    rnd = currentLine + 1;
-                    target = new Vector3(transform.position.x, GM.DM.eltaroLineY[rnd], transform.position.z);
+                    targetLine = currentLine + 1;
+                    target = new Vector3(transform.position.x, GM.DM.eltaroLineY[targetLine], transform.position.z);
 
                     if (GetComponent<Slash>().boolChecking == true)
                     {
@@ -985,7 +985,7 @@ public class EltaroController : MonoBehaviour
 
                         ChangeAnimation(EltaroAnimationName.Roll);
 
-                    GetComponent<Roll>().Init(target, rnd);
+                    GetComponent<Roll>().Init(target, targetLine);
                 }
                 else
                 {
@@ -1021,7 +1021,7 @@ public class EltaroController : MonoBehaviour
                     }
                 }
             }
-            else if (OC.objectInCommand[0].GetComponent<ObjectScript>().tipe == 0)
+            else if (OC.objectInCommand[0].GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
             {
                 StartSlash();
 
@@ -1075,27 +1075,20 @@ public class EltaroController : MonoBehaviour
                 targetObject = BC.Boss;
                 currentLine = BC.currentLine;
 
-                float offsetRage2 = 0;
-
-                if (onRage == true)
-                {
-                    offsetRage2 = 0.87f; //get rage height
-                }
-
                 if (GM.DM.map == DataManager.MapName.BRAZIL)
                 {
                     if (BC.bossLevel == 1)
                     {
-                        endPosEltaro = new Vector3(BC.Boss.transform.position.x, GM.DM.eltaroLineY[BC.currentLine] + offsetRage2 , transform.position.z);
+                        endPosEltaro = new Vector3(BC.Boss.transform.position.x, GM.DM.eltaroLineY[BC.currentLine] + offsetRage , transform.position.z);
                     }
                     else
                     {
-                        endPosEltaro = new Vector3(BC.Boss.transform.position.x - BC.Boss.GetComponent<SpriteRenderer>().bounds.size.x + 0.2f, GM.DM.eltaroLineY[BC.currentLine] + offsetRage2, transform.position.z);
+                        endPosEltaro = new Vector3(BC.Boss.transform.position.x - BC.Boss.GetComponent<SpriteRenderer>().bounds.size.x + 0.2f, GM.DM.eltaroLineY[BC.currentLine] + offsetRage, transform.position.z);
                     }
                 }
                 else
                 {
-                    endPosEltaro = new Vector3(BC.Boss.transform.position.x - BC.Boss.GetComponent<SpriteRenderer>().bounds.size.x + 0.2f, GM.DM.eltaroLineY[BC.currentLine] + offsetRage2, transform.position.z);
+                    endPosEltaro = new Vector3(BC.Boss.transform.position.x - BC.Boss.GetComponent<SpriteRenderer>().bounds.size.x + 0.2f, GM.DM.eltaroLineY[BC.currentLine] + offsetRage, transform.position.z);
                 }
             }
         }
@@ -1476,11 +1469,11 @@ public class EltaroController : MonoBehaviour
     {
         if(doBlitz == false)
         {
-            GameObject a = Instantiate(GM.AM.whiteScreen, GameObject.Find("Main Camera").transform.position, Quaternion.identity) as GameObject;
-            a.name = "White Flash";
-            a.transform.position += Vector3.forward;
+            GameObject flash = Instantiate(GM.AM.whiteScreen, GameObject.Find("Main Camera").transform.position, Quaternion.identity) as GameObject;
+            flash.name = "White Flash";
+            flash.transform.position += Vector3.forward;
 
-            a.AddComponent<ShadowScript>().Init(0, 0, 6);
+            flash.AddComponent<ShadowScript>().Init(0, 0, 6);
 
             if (onRage == true && rageLevel == 1)
             {
