@@ -5,7 +5,7 @@ public class PowerUp : MonoBehaviour
     bool inited;
     public float moveSpeed;
     public float fadeSpeed;
-    GameObject obj;
+    GameObject origin;
     GameManager GM;
     float distanceY;
 	
@@ -34,12 +34,11 @@ public class PowerUp : MonoBehaviour
 
     public void Init(GameObject go, int indexImage = 0)
     {
-        obj = go;
-        distanceY = obj.transform.position.y + 2;
+        origin = go;
+        distanceY = origin.transform.position.y + 2;
         inited = true;
 
-        GameObject gmObj = GameObject.Find("GameManager");
-        GM = gmObj.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 
         GM.playSFX(gameObject, GameManager.NameAudio.PowerUP, false, 0.7f);
     }

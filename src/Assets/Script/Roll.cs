@@ -10,8 +10,7 @@ public class Roll : MonoBehaviour
     
 	public void Init(Vector3 targetPosition, int targetLine)
     {
-        GameObject obj = GameObject.Find("GameManager");
-        GM = obj.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
         
         targetPos = targetPosition;
         tLine = targetLine;

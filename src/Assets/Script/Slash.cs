@@ -14,8 +14,7 @@ public class Slash : MonoBehaviour {
 	public void Init(EltaroController.EltaroAnimationName currentAnimation, float longSlash = 0.2f, bool newSlash = false)
     {
         if(!boolChecking){
-            GameObject obj = GameObject.Find("ELTARO");
-            eltaroControl = obj.GetComponent<EltaroController>();
+            eltaroControl = GameObject.Find("ELTARO").GetComponent<EltaroController>();
             boolChecking = true;
 
             idxAnimation = currentAnimation;

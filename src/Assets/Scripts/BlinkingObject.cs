@@ -11,8 +11,7 @@ public class BlinkingObject : MonoBehaviour {
     GameManager GM;
 
     void Start () {
-        GameObject gO = GameObject.Find("GameManager");
-        GM = gO.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 
     }
 

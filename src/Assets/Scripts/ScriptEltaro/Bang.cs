@@ -18,14 +18,13 @@ public class Bang : MonoBehaviour {
     {
         ELTARO = gameObject;
 
-        GameObject playerObj = GameObject.Find("ELTARO");
-        eltaroControl = playerObj.GetComponent<EltaroController>();
+        eltaroControl = GameObject.Find("ELTARO").GetComponent<EltaroController>();
 
         eltaroControl.ChangeAnimation(EltaroController.EltaroAnimationName.Push);
 
         boolChecking = true;
 
-        startPos = ELTARO.gameObject.transform.position;
+        startPos = ELTARO.transform.position;
 
         speed = 4f;
 
