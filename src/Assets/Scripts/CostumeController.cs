@@ -122,22 +122,22 @@ public class CostumeController : MonoBehaviour {
 		ShowTittle();
 	}
 
-	void SetPositionOne(GameObject obj)
+	void SetPositionOne(GameObject costume)
 	{
-		obj.transform.localScale = new Vector3 (4.5f, 4.5f, 1f);
-		obj.transform.position = new Vector3 (costumePos[0].x, costumePos[0].y, costumePos[0].z);
+		costume.transform.localScale = new Vector3 (4.5f, 4.5f, 1f);
+		costume.transform.position = new Vector3 (costumePos[0].x, costumePos[0].y, costumePos[0].z);
 	}
 
-	void SetPositionTwo(GameObject obj)
+	void SetPositionTwo(GameObject costume)
 	{
-		obj.transform.localScale = new Vector3 (6f, 6f, 1f);
-		obj.transform.position = new Vector3 (costumePos[1].x, costumePos[1].y, costumePos[1].z);
+		costume.transform.localScale = new Vector3 (6f, 6f, 1f);
+		costume.transform.position = new Vector3 (costumePos[1].x, costumePos[1].y, costumePos[1].z);
 	}
 
-	void SetPositionThree(GameObject obj)
+	void SetPositionThree(GameObject costume)
 	{
-		obj.transform.localScale = new Vector3 (4.5f, 4.5f, 1f);
-		obj.transform.position = new Vector3 (costumePos[2].x, costumePos[2].y, costumePos[2].z);
+		costume.transform.localScale = new Vector3 (4.5f, 4.5f, 1f);
+		costume.transform.position = new Vector3 (costumePos[2].x, costumePos[2].y, costumePos[2].z);
 	}
 
 	void Update () 
@@ -228,11 +228,11 @@ public class CostumeController : MonoBehaviour {
 		Destroy (GameObject.Find("Setting"));
 	}
 
-	void ShowStatus(CostumeAnim idx)
+	void ShowStatus(CostumeAnim costume)
 	{
 		int id = 0;
 
-		switch (idx) {
+		switch (costume) {
 		case CostumeAnim.Bergbreaker:
 			this.tittleEltaro.GetComponent<SpriteRenderer> ().sprite = GM.AM.tittleEltaro [0];
 			id = 6;
@@ -363,7 +363,7 @@ public class CostumeController : MonoBehaviour {
 			this.multiScore.GetComponent<SpriteRenderer> ().sprite = this.allCharRed [10];
 			this.statScore.GetComponent<SpriteRenderer> ().sprite = this.allCharRed [Mathf.Abs(score)];
 		}
-		GM.costume = idx;
+		GM.costume = costume;
 	}
 
 	public void PurchaseCostume()
@@ -685,119 +685,119 @@ public class CostumeController : MonoBehaviour {
 		}
 	}
 
-	void ChangeAnimationInvert(Animator animator, CostumeAnim index, int id)
+	void ChangeAnimationInvert(Animator animator, CostumeAnim costume, int id)
 	{
-		CostumeAnim temp = CostumeAnim.Bergbreaker;
-		switch (index) 
+		CostumeAnim inverted = CostumeAnim.Bergbreaker;
+		switch (costume) 
 		{
 		case CostumeAnim.Bergbreaker:
 			animator.Play ("AnimBergereakerBlack");
-			temp = CostumeAnim.Bergbreaker_Black;
+			inverted = CostumeAnim.Bergbreaker_Black;
 			break;
 
 		case CostumeAnim.Bergbreaker_Black:
 			animator.Play ("AnimBergereaker");
-			temp = CostumeAnim.Bergbreaker;
+			inverted = CostumeAnim.Bergbreaker;
 			break;
 
 		case CostumeAnim.Brave:
 			animator.Play ("AnimBraveBlack");
-			temp = CostumeAnim.Brave_Black;
+			inverted = CostumeAnim.Brave_Black;
 			break;
 
 		case CostumeAnim.Brave_Black:
 			animator.Play ("AnimBrave");
-			temp = CostumeAnim.Brave;
+			inverted = CostumeAnim.Brave;
 			break;
 
 		case CostumeAnim.ColdDrifter:
 			animator.Play ("AnimColdDrifterBlack");
-			temp = CostumeAnim.ColdDrifter_Black;
+			inverted = CostumeAnim.ColdDrifter_Black;
 			break;
 
 		case CostumeAnim.ColdDrifter_Black:
 			animator.Play ("AnimColdDrifter");
-			temp = CostumeAnim.ColdDrifter;
+			inverted = CostumeAnim.ColdDrifter;
 			break;
 
 		case CostumeAnim.Oyabun:
 			animator.Play ("AnimOyabumBlack");
-			temp = CostumeAnim.Oyabun_Black;
+			inverted = CostumeAnim.Oyabun_Black;
 			break;
 
 		case CostumeAnim.Oyabun_Black:
 			animator.Play ("AnimOyabum");
-			temp = CostumeAnim.Oyabun;
+			inverted = CostumeAnim.Oyabun;
 			break;
 
 		case CostumeAnim.Pathfinder:
 			animator.Play ("AnimPathFinderBlack");
-			temp = CostumeAnim.Pathfinder_Black;
+			inverted = CostumeAnim.Pathfinder_Black;
 			break;
 
 		case CostumeAnim.Pathfinder_Black:
 			animator.Play ("AnimPathFinder");
-			temp = CostumeAnim.Pathfinder;
+			inverted = CostumeAnim.Pathfinder;
 			break;
 
 		case CostumeAnim.Rider:
 			animator.Play ("AnimRiderBlack");
-			temp = CostumeAnim.Rider_Black;
+			inverted = CostumeAnim.Rider_Black;
 			break;
 
 		case CostumeAnim.Rider_Black:
 			animator.Play ("AnimRider");
-			temp = CostumeAnim.Rider;
+			inverted = CostumeAnim.Rider;
 			break;
 
 		case CostumeAnim.Shadow:
 			animator.Play ("AnimShadowBlack");
-			temp = CostumeAnim.Shadow_Black;
+			inverted = CostumeAnim.Shadow_Black;
 			break;
 
 		case CostumeAnim.Shadow_Black:
 			animator.Play ("AnimShadow");
-			temp = CostumeAnim.Shadow;
+			inverted = CostumeAnim.Shadow;
 			break;
 
 		case CostumeAnim.TheMan:
 			animator.Play ("AnimTheManBlack");
-			temp = CostumeAnim.TheMan_Black;
+			inverted = CostumeAnim.TheMan_Black;
 			break;
 
 		case CostumeAnim.TheMan_Black:
 			animator.Play ("AnimTheMan");
-			temp = CostumeAnim.TheMan;
+			inverted = CostumeAnim.TheMan;
 			break;
 
 		case CostumeAnim.Treader:
 			animator.Play ("AnimSkyTreaderBlack");
-			temp = CostumeAnim.Treader_Black;
+			inverted = CostumeAnim.Treader_Black;
 			break;
 
 		case CostumeAnim.Treader_Black:
 			animator.Play ("AnimSkyTreader");
-			temp = CostumeAnim.Treader;
+			inverted = CostumeAnim.Treader;
 			break;
 
 		case CostumeAnim.Trucker:
 			animator.Play ("AnimTruckerBlack");
-			temp = CostumeAnim.Trucker_Black;
+			inverted = CostumeAnim.Trucker_Black;
 			break;
 
 		case CostumeAnim.Trucker_Black:
 			animator.Play ("AnimTrucker");
-			temp = CostumeAnim.Trucker;
+			inverted = CostumeAnim.Trucker;
 			break;
 
 		case CostumeAnim.Warrior:
 			animator.Play ("AnimWarriorBlack");
-			temp = CostumeAnim.Warrior_Black;
+			inverted = CostumeAnim.Warrior_Black;
 			break;
 
 		case CostumeAnim.Warrior_Black:
 			animator.Play ("AnimWarrior");
-			temp = CostumeAnim.Warrior;
+			inverted = CostumeAnim.Warrior;
 			break;
 		default:
 			break;
@@ -805,13 +805,13 @@ public class CostumeController : MonoBehaviour {
 		switch (id) 
 		{
 		case 1:
-			costumeAnimation1 = temp;
+			costumeAnimation1 = inverted;
 			break;
 		case 2:
-			costumeAnimation2 = temp;
+			costumeAnimation2 = inverted;
 			break;
 		case 3:
-			costumeAnimation3 = temp;
+			costumeAnimation3 = inverted;
 			break;
 		default:
 			break;
@@ -819,9 +819,9 @@ public class CostumeController : MonoBehaviour {
 	}
 
 
-	void ChangeAnimation(Animator animator, CostumeAnim index, int id)
+	void ChangeAnimation(Animator animator, CostumeAnim costume, int id)
 	{
-		switch (index) 
+		switch (costume) 
 		{
 		case CostumeAnim.Bergbreaker:
 			animator.Play ("AnimBergereaker");
@@ -916,13 +916,13 @@ public class CostumeController : MonoBehaviour {
 		switch (id) 
 		{
 		case 1:
-			costumeAnimation1 = index;
+			costumeAnimation1 = costume;
 			break;
 		case 2:
-			costumeAnimation2 = index;
+			costumeAnimation2 = costume;
 			break;
 		case 3:
-			costumeAnimation3 = index;
+			costumeAnimation3 = costume;
 			break;
 		default:
 			break;
