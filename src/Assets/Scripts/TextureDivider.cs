@@ -7,7 +7,7 @@ public class TextureDivider : MonoBehaviour
     public bool inited;
     float timer;
 
-    GameObject[] n;
+    GameObject[] halves;
 
     float coordinateX, coodinateY;
     float splitSpace;
@@ -33,7 +33,7 @@ public class TextureDivider : MonoBehaviour
         splitSpace = 0.1f;
 
         speedFade = SpeedFade;
-        n = new GameObject[2];
+        halves = new GameObject[2];
 
         int textWidth;
         int textHeight;
@@ -64,34 +64,33 @@ public class TextureDivider : MonoBehaviour
             }
 
 
-            n[i] = new GameObject("OBJECT SPLIT");
-            SpriteRenderer rend = n[i].AddComponent<SpriteRenderer>() as SpriteRenderer;
-            rend.sprite = smallerImage;
+            halves[i] = new GameObject("OBJECT SPLIT");
+            halves[i].AddComponent<SpriteRenderer>().sprite = smallerImage;
 
-            n[i].transform.localScale = new Vector3(6, 6, 1);
+            halves[i].transform.localScale = new Vector3(6, 6, 1);
             if (splitH)
             {
-                n[i].transform.position = new Vector3(sourceObj.transform.localPosition.x + (n[i].GetComponent<SpriteRenderer>().bounds.size.x * i), sourceObj.transform.localPosition.y, 0);
+                halves[i].transform.position = new Vector3(sourceObj.transform.localPosition.x + (halves[i].GetComponent<SpriteRenderer>().bounds.size.x * i), sourceObj.transform.localPosition.y, 0);
             }
             else
             {
-                n[i].transform.position = new Vector3(sourceObj.transform.localPosition.x - n[i].GetComponent<SpriteRenderer>().bounds.size.x, sourceObj.transform.localPosition.y + (n[i].GetComponent<SpriteRenderer>().bounds.size.y * (1 - i)), 0);
+                halves[i].transform.position = new Vector3(sourceObj.transform.localPosition.x - halves[i].GetComponent<SpriteRenderer>().bounds.size.x, sourceObj.transform.localPosition.y + (halves[i].GetComponent<SpriteRenderer>().bounds.size.y * (1 - i)), 0);
             }
 
-            n[i].transform.SetParent(sourceObj.transform);
+            halves[i].transform.SetParent(sourceObj.transform);
 
-            n[i].AddComponent<FadeSprite>();
+            halves[i].AddComponent<FadeSprite>();
         }
 
         if (splitH)
         {
-            n[0].transform.position = new Vector2(n[0].transform.position.x - splitSpace, n[0].transform.position.y);
-            n[1].transform.position = new Vector2(n[1].transform.position.x + splitSpace, n[1].transform.position.y);
+            halves[0].transform.position = new Vector2(halves[0].transform.position.x - splitSpace, halves[0].transform.position.y);
+            halves[1].transform.position = new Vector2(halves[1].transform.position.x + splitSpace, halves[1].transform.position.y);
         }
         else
         {
-            n[0].transform.position = new Vector2(n[0].transform.position.x, n[0].transform.position.y + splitSpace);
-            n[1].transform.position = new Vector2(n[1].transform.position.x, n[1].transform.position.y - splitSpace);
+            halves[0].transform.position = new Vector2(halves[0].transform.position.x, halves[0].transform.position.y + splitSpace);
+            halves[1].transform.position = new Vector2(halves[1].transform.position.x, halves[1].transform.position.y - splitSpace);
         }
 
 
@@ -110,13 +109,13 @@ public class TextureDivider : MonoBehaviour
                 case 0:
                     if (timer > 0.2f)
                     {
-                        n[0].transform.Translate(-coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0f);
-                        n[1].transform.Translate(coordinateX * Time.deltaTime, -coodinateY * Time.deltaTime, 0f);
+                        halves[0].transform.Translate(-coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0f);
+                        halves[1].transform.Translate(coordinateX * Time.deltaTime, -coodinateY * Time.deltaTime, 0f);
 
-                        if (!n[0].GetComponent<FadeSprite>().inited)
+                        if (!halves[0].GetComponent<FadeSprite>().inited)
                         {
-                            n[0].GetComponent<FadeSprite>().Init(speedFade, false, false);
-                            n[1].GetComponent<FadeSprite>().Init(speedFade, false, false);
+                            halves[0].GetComponent<FadeSprite>().Init(speedFade, false, false);
+                            halves[1].GetComponent<FadeSprite>().Init(speedFade, false, false);
                         }
                     }
                     break;
@@ -125,25 +124,25 @@ public class TextureDivider : MonoBehaviour
                     {
                         if (splitH)
                         {
-                            n[0].transform.Translate(-coordinateX * Time.deltaTime, -coodinateY * Time.deltaTime, 0f);
-                            n[1].transform.Translate(coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0f);
+                            halves[0].transform.Translate(-coordinateX * Time.deltaTime, -coodinateY * Time.deltaTime, 0f);
+                            halves[1].transform.Translate(coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0f);
                         }
                         else
                         {
-                            n[0].transform.Translate(coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0f);
-                            n[1].transform.Translate(-coordinateX * Time.deltaTime, -coodinateY * Time.deltaTime, 0f);
+                            halves[0].transform.Translate(coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0f);
+                            halves[1].transform.Translate(-coordinateX * Time.deltaTime, -coodinateY * Time.deltaTime, 0f);
                         }
 
-                        if (!n[0].GetComponent<FadeSprite>().inited)
+                        if (!halves[0].GetComponent<FadeSprite>().inited)
                         {
-                            n[0].GetComponent<FadeSprite>().Init(speedFade, false, false);
-                            n[1].GetComponent<FadeSprite>().Init(speedFade, false, false);
+                            halves[0].GetComponent<FadeSprite>().Init(speedFade, false, false);
+                            halves[1].GetComponent<FadeSprite>().Init(speedFade, false, false);
                         }
                     }
                     break;
             }
 
-            if (n[0].GetComponent<SpriteRenderer>().color.a <= 0.2f)
+            if (halves[0].GetComponent<SpriteRenderer>().color.a <= 0.2f)
             {
                 inited = false;
             }
