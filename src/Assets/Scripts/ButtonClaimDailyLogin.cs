@@ -15,8 +15,7 @@ public class ButtonClaimDailyLogin : MonoBehaviour {
 		btnAnim = gameObject;
 		sr = btnAnim.GetComponent<SpriteRenderer> ();
 
-		GameObject daily = GameObject.Find("DailyLogin");
-		DLB = daily.GetComponent<DailyLoginBonus>();
+		DLB = GameObject.Find("DailyLogin").GetComponent<DailyLoginBonus>();
 	}
 	
 	// Update is called once per frame
@@ -31,14 +30,14 @@ public class ButtonClaimDailyLogin : MonoBehaviour {
 
 			PlayerPrefs.SetInt("LoginStreak", DLB.x);
 
-			int j = DLB.x - 1;
-			if (j == 0)
+			int streakDay = DLB.x - 1;
+			if (streakDay == 0)
 				GameObject.Find("GameManager").GetComponent<GameManager>().DM.totalCoin+=2;
-			else if (j==1)
+			else if (streakDay==1)
 				GameObject.Find("GameManager").GetComponent<GameManager>().DM.totalCoin+=3;
-			else if (j<13)
+			else if (streakDay<13)
 				GameObject.Find("GameManager").GetComponent<GameManager>().DM.totalCoin+=5;
-			else if (j==13)
+			else if (streakDay==13)
 				GameObject.Find("GameManager").GetComponent<GameManager>().DM.totalCoin+=30;
 
 			GameObject.Find("ScriptMenuAreaSelect").GetComponent<SystemMenuAreaSelect>().SC.updateCoin(GameObject.Find("GameManager").GetComponent<GameManager>().DM.totalCoin);

@@ -13,8 +13,7 @@ public class CostumeButtonController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject g = GameObject.Find ("GameManager");
-        GM = g.GetComponent<GameManager>();
+        GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 	}
 	
 	// Update is called once per frame
