@@ -21,8 +21,8 @@ public class ShowNumberController : MonoBehaviour {
 	// Use this for initialization
 	long scoreToUpdate;
 	void Start () {
-		for(int I=0;I< 6; I++){
-			scoreToUpdate += GameObject.Find("GameManager").GetComponent<GameManager>().DM.mapStat.score[I];
+		for(int i=0;i< 6; i++){
+			scoreToUpdate += GameObject.Find("GameManager").GetComponent<GameManager>().DM.mapStat.score[i];
 		}	
 		updateCoin();
 		PrintScore ();

@@ -164,7 +164,7 @@ public class SystemMenuAreaSelect : MonoBehaviour {
                 DateTime currentDate = DateTime.ParseExact(GM.strArr[0], "dd/MM/yyyy", null);
                 DateTime lastLoginDate = DateTime.ParseExact(GM.DM.loginDate, "dd/MM/yyyy", null);
                 if ((currentDate - lastLoginDate).Days > 1){
-                    PlayerPrefs.SetString("LoginDate", "" + DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
+                    PlayerPrefs.SetString("LoginDate", DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
                     PlayerPrefs.SetInt("LoginStreak", 0);
                     dailyLogin = Instantiate(GM.AM.PopDailyLogin, new Vector3(0, 0, -9), Quaternion.identity) as GameObject;
                     dailyLogin.name = "DailyLogin";

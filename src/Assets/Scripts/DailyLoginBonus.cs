@@ -48,8 +48,7 @@ public class DailyLoginBonus : MonoBehaviour {
 		x = countStreak;
 		dateTemporary = dateLog;
 
-		GameObject btnClaim = GameObject.Find("ButtonClaim");
-		BCDL = btnClaim.GetComponent<ButtonClaimDailyLogin>();
+		BCDL = GameObject.Find("ButtonClaim").GetComponent<ButtonClaimDailyLogin>();
 
 		boolCheckLogin = true;
 
