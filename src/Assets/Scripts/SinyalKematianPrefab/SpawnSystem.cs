@@ -89,8 +89,8 @@ public class SpawnSystem : MonoBehaviour
 						OC.countVictim = 0;
 					}
 				}
-				int tempConst = Random.Range(0, 8);
-				for (int i = 0; i <= tempConst; i++)
+				int tries = Random.Range(0, 8);
+				for (int i = 0; i <= tries; i++)
 				{
 					tVictim = Random.Range(0, 5);
 					if (tVictim != Current)
@@ -316,9 +316,9 @@ public class SpawnSystem : MonoBehaviour
 						break;
 					case 1:
 						loadObject.LoadObstacle(1, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x, tNarrow);
-						loadObject.LoadObstacle(2, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (float)0.8, tNarrow);
-						loadObject.LoadObstacle(3, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (float)1.8, tNarrow);
-						loadObject.LoadObstacle(1, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (float)3.5, tNarrow);
+						loadObject.LoadObstacle(2, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + 0.8f, tNarrow);
+						loadObject.LoadObstacle(3, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + 1.8f, tNarrow);
+						loadObject.LoadObstacle(1, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + 3.5f, tNarrow);
 						loadObject.LoadObstacle(3, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x - 2f, tNarrow);
 						break;
 					case 2:
@@ -337,7 +337,7 @@ public class SpawnSystem : MonoBehaviour
 						}
 						else
 						{
-							loadObject.LoadObstacle(0, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (float)5.7, tNarrow);
+							loadObject.LoadObstacle(0, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + 5.7f, tNarrow);
 							loadObject.LoadObstacle(2, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x, tNarrow);
 							loadObject.LoadObstacle(4, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + 2, tNarrow);
 						}
@@ -347,11 +347,11 @@ public class SpawnSystem : MonoBehaviour
 						int EltaroSeries = Random.Range(0, 4);
 						loadObject.LoadObstacle(EltaroSeries, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x, tNarrow);
 						seriesCounting++;
-						loadObject.LoadObstacle(EltaroSeries + 1, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + seriesCounting * GM.DM.obsDistance - (float)1.5, tNarrow);
+						loadObject.LoadObstacle(EltaroSeries + 1, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + seriesCounting * GM.DM.obsDistance - 1.5f, tNarrow);
 						seriesCounting++;
 						loadObject.LoadObstacle(EltaroSeries, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + seriesCounting * GM.DM.obsDistance, tNarrow);
 						seriesCounting++;
-						loadObject.LoadObstacle(EltaroSeries + 1, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + seriesCounting * GM.DM.obsDistance - (float)1.5, tNarrow);
+						loadObject.LoadObstacle(EltaroSeries + 1, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + seriesCounting * GM.DM.obsDistance - 1.5f, tNarrow);
 						seriesCounting++;
 						loadObject.LoadObstacle(EltaroSeries, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + seriesCounting * GM.DM.obsDistance, tNarrow);
 						break;
@@ -374,7 +374,7 @@ public class SpawnSystem : MonoBehaviour
 					for (int i = 0; i < 5; i++)
 					{
 						if (i != selectNo)
-							loadObject.LoadObstacle(i, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (4 - i) * (float)3.2, tObs);
+							loadObject.LoadObstacle(i, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (4 - i) * 3.2f, tObs);
 					}
 				}
 				break;
@@ -396,7 +396,7 @@ public class SpawnSystem : MonoBehaviour
 					{
 						for (int j = 0; j < 5; j++)
 						{
-							loadObject.LoadObstacle(j, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (i * (float)6.4), tObs);
+							loadObject.LoadObstacle(j, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (i * 6.4f), tObs);
 						}
 					}
 
@@ -491,7 +491,7 @@ public class SpawnSystem : MonoBehaviour
 				}
 				for (int i = 0; i < 5; i++)
 				{
-					loadObject.LoadObstacle(i, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (4 - i) * (float)3.2, tObs);
+					loadObject.LoadObstacle(i, ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + (4 - i) * 3.2f, tObs);
 				}
 				break;
 		}
