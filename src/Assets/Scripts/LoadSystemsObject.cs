@@ -100,41 +100,41 @@ public class LoadSystemsObject : MonoBehaviour
 
 	public void LoadVictim (int line, float posX)
 	{
-		int tempVar = 0;
+		int kind = 0;
 		switch (GM.DM.map) {
 		case DataManager.MapName.INDONESIA:
-			tempVar = UnityEngine.Random.Range (0, 8);
+			kind = UnityEngine.Random.Range (0, 8);
 			break;
 		case DataManager.MapName.BRAZIL:
 			if (!OC.transit) {
-				tempVar = UnityEngine.Random.Range (33, 39);
+				kind = UnityEngine.Random.Range (33, 39);
 			} else {
-				tempVar = UnityEngine.Random.Range (39, 45);
+				kind = UnityEngine.Random.Range (39, 45);
 			}
 			break;
 		case DataManager.MapName.AMERICA:
 			if (!OC.transit) {
-				tempVar = UnityEngine.Random.Range (20, 26);
+				kind = UnityEngine.Random.Range (20, 26);
 			} else {
-				tempVar = UnityEngine.Random.Range (26, 33);
+				kind = UnityEngine.Random.Range (26, 33);
 			}
 			break;
 		case DataManager.MapName.ARAB:
 			if (!OC.transit) {
-				tempVar = UnityEngine.Random.Range (8, 14);
+				kind = UnityEngine.Random.Range (8, 14);
 			} else {
-				tempVar = UnityEngine.Random.Range (14, 20);
+				kind = UnityEngine.Random.Range (14, 20);
 			}
 			break;
 		case DataManager.MapName.JAPAN:
 			if (!OC.transit) {
-				tempVar = UnityEngine.Random.Range (45, 51);
+				kind = UnityEngine.Random.Range (45, 51);
 			} else {
-				tempVar = UnityEngine.Random.Range (51, 57);
+				kind = UnityEngine.Random.Range (51, 57);
 			}
 			break;
 		case DataManager.MapName.RUSSIA:
-			tempVar = UnityEngine.Random.Range (57, 63);
+			kind = UnityEngine.Random.Range (57, 63);
 			break;
 		}
 
@@ -142,12 +142,12 @@ public class LoadSystemsObject : MonoBehaviour
 			                    GM.AM.victim, 
 			                    new Vector3 (GM.DM.xVictimSpawn + posX + GM.DM.obsDistance * line, GM.DM.eltaroLineY [line], GM.DM.zVictim - line), 
 			                    Quaternion.identity) as GameObject;
-		newObj.GetComponent<Animator> ().Play ("AnimVictim" + tempVar);
+		newObj.GetComponent<Animator> ().Play ("AnimVictim" + kind);
 		newObj.name = "Victim";
 		newObj.AddComponent<ObjectScript> ().Init (ObjectController.ObjectType.Victim);
 		newObj.GetComponent<ObjectScript> ().currentLine = line;
 		newObj.GetComponent<ObjectScript> ().moveSpeed = GM.DM.speedVictim;
-		newObj.GetComponent<ObjectScript> ().index = tempVar;
+		newObj.GetComponent<ObjectScript> ().index = kind;
 		newObj.GetComponent<ObjectScript> ().startPosx = newObj.transform.position.x;
 		victimList.Add (newObj);
 	}
