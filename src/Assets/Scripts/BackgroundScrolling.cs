@@ -180,13 +180,11 @@ public class BackgroundScrolling : MonoBehaviour
         {
             posLoad.x = GetComponent<ObjectController>().ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + listStreet[0].transform.position.x + listStreet[0].GetComponent<SpriteRenderer>().bounds.size.x;
         }
-        GameObject LS = Instantiate(street[indexStreet], posLoad, Quaternion.identity) as GameObject;
-        listStreet.Add(LS);
+        listStreet.Add(Instantiate(street[indexStreet], posLoad, Quaternion.identity) as GameObject);
 
         if (indexStreet != 1 && indexStreet != 3 && listStreet.Count < 3)
         {
-            GameObject LS2 = Instantiate(street[indexStreet], new Vector3(posLoad.x * 2, posLoad.y, posLoad.z), Quaternion.identity) as GameObject;
-            listStreet.Add(LS2);
+            listStreet.Add(Instantiate(street[indexStreet], new Vector3(posLoad.x * 2, posLoad.y, posLoad.z), Quaternion.identity) as GameObject);
         }
     }
 }

@@ -36,8 +36,7 @@ void Start () {
     }
     public void Init(GameObject eltaro)
     {
-        GameObject gM = GameObject.Find("GameManager");
-        GM = gM.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
         speedSmooth = setupSpeedSmooth;
         cameraStartPos = new Vector3(8.9f, -0.4f, -10.0f);
         ELTARO = eltaro;

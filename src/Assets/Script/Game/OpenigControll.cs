@@ -27,8 +27,7 @@ public class OpenigControll : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject cloud = GameObject.Find("GameManager");
-        GM = cloud.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 		sr = street.GetComponent<SpriteRenderer> ();
 		animator = Eltaro.GetComponent<Animator> ();
 		boolLoadEltaro = false;
