@@ -18,7 +18,7 @@ public class OpenigControll : MonoBehaviour {
 
 	public GameObject market;
 
-	bool boolTest;
+	bool playScenario;
 	int stepScenario;
 
 	float timerLoadEltaro;
@@ -31,13 +31,13 @@ public class OpenigControll : MonoBehaviour {
 		sr = street.GetComponent<SpriteRenderer> ();
 		animator = Eltaro.GetComponent<Animator> ();
 		boolLoadEltaro = false;
-		boolTest = true;
+		playScenario = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		if (boolTest) {
+		if (playScenario) {
 			Scenario();
 		}
 	}
@@ -225,41 +225,41 @@ public class OpenigControll : MonoBehaviour {
 		}
 	}
 
-	int i;
-	int ii;
-	int posLoad;
+	int victimsLoaded;
+	int kind;
+	int line;
 	public void LoadVictim(){
-		if (i <= 9) {
-			i += 1;
+		if (victimsLoaded <= 9) {
+			victimsLoaded += 1;
 			if (GM.DM.map == DataManager.MapName.INDONESIA) {
-				posLoad = Random.Range (2, 5);
+				line = Random.Range (2, 5);
 			} else {
-				posLoad = Random.Range (0, 5);
+				line = Random.Range (0, 5);
 			}
-			GameObject obj = Instantiate (GM.AM.victim, new Vector3 (-9.75f - i  , GM.DM.eltaroLineY [posLoad], zPos [posLoad]), Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate (GM.AM.victim, new Vector3 (-9.75f - victimsLoaded  , GM.DM.eltaroLineY [line], zPos [line]), Quaternion.identity) as GameObject;
 
 
 			switch (GM.DM.map) {
 			case DataManager.MapName.INDONESIA:
-				ii = Random.Range (0, 7);
+				kind = Random.Range (0, 7);
 				break;
 			case DataManager.MapName.ARAB:
-				ii = Random.Range (8, 19);
+				kind = Random.Range (8, 19);
 				break;
 			case DataManager.MapName.BRAZIL:
-				ii = Random.Range (33, 44);
+				kind = Random.Range (33, 44);
 				break;
 			case DataManager.MapName.JAPAN:
-				ii = Random.Range (45, 56);
+				kind = Random.Range (45, 56);
 				break;
 			case DataManager.MapName.AMERICA:
-				ii = Random.Range (20, 32);
+				kind = Random.Range (20, 32);
 				break;
 			case DataManager.MapName.RUSSIA:
-				ii = Random.Range (57, 62);
+				kind = Random.Range (57, 62);
 				break;
 			}
-			obj.GetComponent<Animator> ().Play ("AnimVictim" + ii);
+			obj.GetComponent<Animator> ().Play ("AnimVictim" + kind);
 			obj.AddComponent<MoveDestroy> ();
 		}
 		}
@@ -269,7 +269,7 @@ public class OpenigControll : MonoBehaviour {
 		blackscreen[1].transform.localPosition = Vector3.MoveTowards (blackscreen [1].transform.localPosition, new Vector3 (blackscreen [1].transform.localPosition.x, YendPos [1], blackscreen [1].transform.localPosition.z), 3.5f*Time.deltaTime);
 		if (Vector3.Distance (blackscreen [0].transform.localPosition, new Vector3 (blackscreen [0].transform.localPosition.x, YendPos [0], blackscreen [0].transform.localPosition.z)) <= 0.01f) {
 			GM.changeScene = true;
-			boolTest = false;
+			playScenario = false;
 		}
 	}
 
