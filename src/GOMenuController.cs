@@ -69,12 +69,12 @@ public class GOMenuController : MonoBehaviour {
         else if ((submit && gameObject.name == "ButtonSubmit" && GameObject.Find("GameManager").GetComponent<GameManager>().muteSFX) || (submit && gameObject.name == "ButtonSubmit" && !GetComponent<AudioSource>().isPlaying))
         {
             submit = false;
-            long tmp = 0;
+            long totalScore = 0;
             for (int i = 0; i < GameObject.Find("GameManager").GetComponent<GameManager>().DM.mapStat.score.Length; i++)
             {
-                tmp += System.Convert.ToInt64(PlayerPrefs.GetString("ScoreMap" + i, "0"));
+                totalScore += System.Convert.ToInt64(PlayerPrefs.GetString("ScoreMap" + i, "0"));
             }
-            GameObject.Find("GameManager").GetComponent<GameManager>().PostToLeaderBoard(tmp);
+            GameObject.Find("GameManager").GetComponent<GameManager>().PostToLeaderBoard(totalScore);
             this.gameObject.SetActive(false);
         }
         else if ((fb && gameObject.name == "ButtonFB" && GameObject.Find("GameManager").GetComponent<GameManager>().muteSFX) || (fb && gameObject.name == "ButtonFB" && !GetComponent<AudioSource>().isPlaying))
