@@ -156,10 +156,10 @@ public class ThrowMultiGrenade : MonoBehaviour {
     {
         if (!doblitz)
         {
-            GameObject newCreated = Instantiate(GM.AM.whiteScreen, GameObject.Find("Main Camera").transform.position, Quaternion.identity) as GameObject;
-            newCreated.name = "White Flash";
-            newCreated.transform.position = newCreated.transform.position + Vector3.forward;
-            newCreated.AddComponent<ShadowScript>().Init(0.0f, 0.0f, 6.0f);
+            GameObject flash = Instantiate(GM.AM.whiteScreen, GameObject.Find("Main Camera").transform.position, Quaternion.identity) as GameObject;
+            flash.name = "White Flash";
+            flash.transform.position = flash.transform.position + Vector3.forward;
+            flash.AddComponent<ShadowScript>().Init(0.0f, 0.0f, 6.0f);
             doblitz = true;
             delayBlitz = 0;
         }

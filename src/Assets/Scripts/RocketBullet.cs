@@ -18,8 +18,8 @@ public class RocketBullet : MonoBehaviour {
 		 sasaran.transform.position.y+sasaran.GetComponent<SpriteRenderer>().bounds.size.y/2, sasaran.transform.position.z);
 		moveSpeed = speedBullet;
 		GM = GameObject.Find("GameManager").GetComponent<GameManager>();
-		var kLineY = GM.DM.eltaroLineY[sasaran.GetComponent<EltaroController>().currentLine];
-		opposite = kLineY-transform.position.y + sasaran.GetComponent<SpriteRenderer>().bounds.size.y/2;
+		var targetLineY = GM.DM.eltaroLineY[sasaran.GetComponent<EltaroController>().currentLine];
+		opposite = targetLineY-transform.position.y + sasaran.GetComponent<SpriteRenderer>().bounds.size.y/2;
 		adjacent = target.x - transform.position.x;
 		inited = true;
 		delay = 0.4f;

@@ -57,12 +57,12 @@ public class DroneController : MonoBehaviour {
 
     void RandomizePosition(int i)
     {
-        float rand = Random.Range(-0.75f, 0.75f);
-        float rand2 = Random.Range(-0.75f, 0.75f);
+        float randX = Random.Range(-0.75f, 0.75f);
+        float randY = Random.Range(-0.75f, 0.75f);
         float randZ = Random.Range(-0.5f, 0.5f);
 
         float x = vessel.GetComponent<SpriteRenderer>().bounds.size.x;
-        if(rand < 0)
+        if(randX < 0)
         {
             x *= -1;
         }
@@ -71,12 +71,12 @@ public class DroneController : MonoBehaviour {
             x = 0;
         }
         float y = vessel.GetComponent<SpriteRenderer>().bounds.size.y;
-        if(rand2 <= 0)
+        if(randY <= 0)
         {
             y = 0;
         }
 
-        targetPos[i] = new Vector3(vessel.transform.position.x + x + rand, vessel.transform.position.y + y + rand2, vessel.transform.position.z + randZ);
+        targetPos[i] = new Vector3(vessel.transform.position.x + x + randX, vessel.transform.position.y + y + randY, vessel.transform.position.z + randZ);
         drone[i].transform.position = new Vector3(drone[i].transform.position.x, drone[i].transform.position.y, vessel.transform.position.z + randZ);
         setupTimer[i] = 0.75f;
     }
