@@ -9,8 +9,7 @@ public class ButtonMenuControl : MonoBehaviour {
 	bool tutor;
 
 	void Start () {
-		GameObject g = GameObject.Find ("GameManager");
-		GM = g.GetComponent<GameManager>();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 	}
 	
 	void Update () {
@@ -31,8 +30,7 @@ public class ButtonMenuControl : MonoBehaviour {
 			if ((setting && GM.muteSFX) || (setting && !GetComponent<AudioSource>().isPlaying))
 			{
 				//setting sound is done
-				GameObject control = GameObject.Find("MainMenuController");
-				control.GetComponent<MainMenuControl>().ShowSetting();
+				GameObject.Find("MainMenuController").GetComponent<MainMenuControl>().ShowSetting();
 				setting = false;
 			}
 		}

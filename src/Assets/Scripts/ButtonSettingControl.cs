@@ -14,8 +14,7 @@ public class ButtonSettingControl : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject g = GameObject.Find ("GameManager");
-		GM = g.GetComponent<GameManager>();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 
 		muteSFX = GM.muteSFX;
 		muteMusic = GM.muteMusic;
@@ -51,8 +50,7 @@ public class ButtonSettingControl : MonoBehaviour {
             back = false;
             if (GM.gameState == GameManager.SceneState.MAIN_MENU)
             {
-                GameObject g = GameObject.Find("MainMenuController");
-                g.GetComponent<MainMenuControl>().HideSetting();
+                GameObject.Find("MainMenuController").GetComponent<MainMenuControl>().HideSetting();
             }
             else if (GM.gameState == GameManager.SceneState.COSTUME_SELECT)
                 GameObject.Find("Controller").GetComponent<CostumeController>().HideSetting();

@@ -14,8 +14,7 @@ public class FadeSprite : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        GameObject gO = GameObject.Find("GameManager");
-        GM = gO.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 
     }
 	

@@ -11,8 +11,7 @@ public class SettingControl : MonoBehaviour
 
     public void Init()
     {
-        GameObject g = GameObject.Find("GameManager");
-        GM = g.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 
         if (GM.gameState == GameManager.SceneState.INGAME)
         {
