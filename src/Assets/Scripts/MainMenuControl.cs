@@ -72,11 +72,10 @@ public class MainMenuControl : MonoBehaviour {
 
 	public void Init()
 	{
-		GameObject g = GameObject.Find ("GameManager");
-		GM = g.GetComponent<GameManager>();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 		GM.pauseGame = false;
 
-		BG = Instantiate(GM.AM.bg_MainMenu, default(Vector3), Quaternion.identity) as GameObject;
+		BG = Instantiate(GM.AM.bg_MainMenu, Vector3.zero, Quaternion.identity) as GameObject;
 		BG.name = "Background";
 		
 		BG.AddComponent<FadeSprite>();
@@ -98,14 +97,14 @@ public class MainMenuControl : MonoBehaviour {
 		inited = true;
 		showButton = false;
 
-		int currentMusic = (int) GM.getMusicName();
+		GameManager.NameMusic currentMusic = GM.getMusicName();
 
 		if (!GM.music.loop)
 			GM.music.loop = true;
 
 		GM.music.volume = 1f;
 		
-		if (currentMusic != 3)
+		if (currentMusic != GameManager.NameMusic.MainTittle)
 			GM.playMusic(GameManager.NameMusic.MainTittle);
 
 	}
