@@ -107,8 +107,8 @@ public class SpawnSystem : MonoBehaviour
 				}
 				break;
 			case 2:
-				int temp = Random.Range(0, 3);
-				if (temp == 0)											//obs
+				int variant = Random.Range(0, 3);
+				if (variant == 0)											//obs
 				{
 					if (BG.transit)
 					{
@@ -129,7 +129,7 @@ public class SpawnSystem : MonoBehaviour
 						}
 					}
 				}
-				else if (temp == 1)												//Vertical PP
+				else if (variant == 1)												//Vertical PP
 				{
 					if (BG.transit)
 					{
@@ -273,7 +273,7 @@ public class SpawnSystem : MonoBehaviour
 	}
 	public void LoadPatternObs(int index)
 	{
-		int temp = 0;
+		int variant = 0;
 		int tObs = 0;
 		int tNarrow = 0;
 
@@ -282,8 +282,8 @@ public class SpawnSystem : MonoBehaviour
 		switch (index)
 		{
 			default:											// narrow
-				temp = Random.Range(0, 2);
-				if (temp == 1)
+				variant = Random.Range(0, 2);
+				if (variant == 1)
 				{
 					tNarrow = Random.Range(7, 9);
 				}
@@ -359,9 +359,9 @@ public class SpawnSystem : MonoBehaviour
 				break;
 			case 2:										// generate No one
 				tObs = Random.Range(7, 9);
-				temp = Random.Range(0, 2);
+				variant = Random.Range(0, 2);
 				int selectNo = Random.Range(0, 5);
-				if (temp == 0)
+				if (variant == 0)
 				{
 					for (int i = 0; i < 5; i++)
 					{
@@ -388,8 +388,8 @@ public class SpawnSystem : MonoBehaviour
 				{
 					tObs = Random.Range(0, 2);
 				}
-				temp = Random.Range(0, 2);
-				if (temp == 0)
+				variant = Random.Range(0, 2);
+				if (variant == 0)
 				{
 					int selecttma = Random.Range(1, 4);
 					for (int i = 0; i < selecttma; i++)
@@ -420,8 +420,8 @@ public class SpawnSystem : MonoBehaviour
 			case 4:										// TMA 5
 				if (BG.transit)
 				{
-					temp = Random.Range(0, 2);
-					if (temp == 0)
+					variant = Random.Range(0, 2);
+					if (variant == 0)
 					{
 						tObs = Random.Range(6, 9);
 					}
@@ -445,8 +445,8 @@ public class SpawnSystem : MonoBehaviour
 			case 5:                                 // V Nek
 				if (BG.transit)
 				{
-					temp = Random.Range(0, 2);
-					if (temp == 0)
+					variant = Random.Range(0, 2);
+					if (variant == 0)
 					{
 						tObs = Random.Range(6, 9);
 					}
@@ -473,8 +473,8 @@ public class SpawnSystem : MonoBehaviour
 			case 6:  															//hardest obs horizontal
 				if (BG.transit)
 				{
-					temp = Random.Range(0, 2);
-					if (temp == 0)
+					variant = Random.Range(0, 2);
+					if (variant == 0)
 					{
 						tObs = Random.Range(6, 9);
 					}
