@@ -68,7 +68,7 @@ public class ThrowMultiGrenade : MonoBehaviour {
                     else
                     {
                         granad.RemoveAt(i);
-                        targetPos.RemoveAt(i);
+                        targetPos.RemoveAt(i--);
                     }
                 }
             }

@@ -160,7 +160,7 @@ public class SystemMenuAreaSelect : MonoBehaviour {
                 GenerateDailyKill();
                 dailyLogin.GetComponent<DailyLoginBonus>().Init(GM.DM.loginDate, GM.DM.loginStreak);
             }
-            else{
+            else if (GM.strArr.Length > 2){
                 DateTime currentDate = DateTime.ParseExact(GM.strArr[0], "dd/MM/yyyy", null);
                 DateTime lastLoginDate = DateTime.ParseExact(GM.DM.loginDate, "dd/MM/yyyy", null);
                 if ((currentDate - lastLoginDate).Days > 1){

@@ -116,6 +116,22 @@ public class BossTests
 	}
 
 	[Fact]
+	public void PausedAGrenadeInFlightStopsSpinning()
+	{
+		using (Game game = InFight(DataManager.MapName.BRAZIL, 1, 10))
+		{
+			LoadSystemsObject LSO = RunTests.OC.GetComponent<LoadSystemsObject>();
+			Func<GameObject> flying = () => LSO.obstacleList.FirstOrDefault(o => o != null && o.GetComponent<Grenade>() != null && o.GetComponent<ObjectScript>().state == ObjectScript.StateVictim.NORMAL);
+			RunTests.Until(game, () => flying() != null, 30);
+			game.Do("tap Btn_Setting");
+			Transform grenade = flying().transform;
+			Quaternion spin = grenade.rotation;
+			game.Do("wait 0.3");
+			Assert.Equal(spin, grenade.rotation);
+		}
+	}
+
+	[Fact]
 	public void RageShocksHimOnTheAndroidAndAfterItTheLevelsStartAgain()
 	{
 		using (Game game = InFight(DataManager.MapName.JAPAN, 5, 9))

@@ -132,7 +132,8 @@ public class GameOverTests
 			Assert.False(OC.GO.btnSubmit.activeSelf);
 			game.Do("tap ButtonTwitter\nwait 1\ntap ButtonFB\nwait 1");
 			Assert.Contains(game.output, l => l.StartsWith("[url] http://twitter.com/intent/tweet?text=I%20just%20got%20score%20" + score + "%20in%20%23kadekgame%2C%20Burai%20Area"));
-			Assert.Contains(game.output, l => l.StartsWith("[url] https://www.facebook.com/dialog/feed?") && l.Contains("I%20just%20got%20score%20" + score + "%20in%20Eltaro%20Game,%20Burai%20Area"));
+			Assert.Contains(game.output, l => l.StartsWith("[url] https://www.facebook.com/dialog/feed?") && l.Contains("I%20just%20got%20score%20" + score + "%20in%20Eltaro%20Game,%20Burai%20Area")
+				&& l.Contains("&link=https%3A%2F%2Fplay.google.com%2Fstore%2Fsearch%3Fq%3DEltaro%26c%3Dapps&"));
 			Assert.Equal("90000", game.Saved()["ScoreMap1"]);
 		}
 	}

@@ -111,6 +111,25 @@ public class MapSelectTests
 	}
 
 	[Fact]
+	public void WithNoServerDateTheMapSelectOpensWithoutTheDailyLogin()
+	{
+		string server = WWW.server;
+		WWW.server = "http://127.0.0.1:1";
+		try
+		{
+			using (Game game = OnMapSelect(0, "LoginDate=" + Day(-3)))
+			{
+				Assert.Equal(new[] { "" }, game.GM.strArr);
+				Assert.Null(GameObject.Find("DailyLogin"));
+			}
+		}
+		finally
+		{
+			WWW.server = server;
+		}
+	}
+
+	[Fact]
 	public void MissedDaysRestartTheStreak()
 	{
 		using (Game game = OnMapSelect(0, "LoginDate=" + Day(-3), "LoginStreak=9"))

@@ -34,7 +34,10 @@ public class RunTests
 	{
 		using (Game game = Start(GameManager.SceneState.OPENING_SCENE, 1))
 		{
-			game.Do("wait 8");
+			game.Do("wait 0.5");
+			var kinds = Engine.roots.Where(o => o.GetComponent<MoveDestroy>() != null).Select(o => o.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).state);
+			Assert.Contains("AnimVictim7", kinds);
+			game.Do("wait 7.5");
 			Assert.NotNull(GameObject.Find("Eltaro(Clone)"));
 			game.Do("wait 8");
 			Assert.Single(game.output, "[scene] INGAME");
@@ -96,6 +99,39 @@ public class RunTests
 			Until(game, () => Eltaro.health < 100, 3);
 			Assert.Equal(80, Eltaro.health);
 			Assert.Contains("[sound] HitDrum on ELTARO", game.output);
+		}
+	}
+
+	[Fact]
+	public void VictimsBehindHimLeaveTheStreetInTheSameFrame()
+	{
+		using (Game game = Start(GameManager.SceneState.INGAME, 3))
+		{
+			LoadSystemsObject LSO = OC.GetComponent<LoadSystemsObject>();
+			float behind = OC.ELTARO.transform.position.x - game.DM.eltaroInitPos.x + game.DM.xVictimDestroy - game.DM.xVictimSpawn - 10f;
+			LSO.LoadVictim(1, behind);
+			LSO.LoadVictim(2, behind);
+			GameObject[] victims = LSO.victimList.Skip(LSO.victimList.Count - 2).ToArray();
+			game.Do("wait 0.01");
+			Assert.DoesNotContain(victims[0], LSO.victimList);
+			Assert.DoesNotContain(victims[1], LSO.victimList);
+		}
+	}
+
+	[Fact]
+	public void VerticalObstaclePatternTakesEachOfItsForms()
+	{
+		using (Game game = Start(GameManager.SceneState.INGAME, 3))
+		{
+			LoadSystemsObject LSO = OC.GetComponent<LoadSystemsObject>();
+			var sizes = new System.Collections.Generic.SortedSet<int>();
+			for (int i = 0; i < 12; i++)
+			{
+				int before = LSO.obstacleList.Count;
+				OC.GetComponent<SpawnSystem>().LoadPatternObs(1);
+				sizes.Add(LSO.obstacleList.Count - before);
+			}
+			Assert.Equal(new[] { 3, 5, 8 }, sizes);
 		}
 	}
 

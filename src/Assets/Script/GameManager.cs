@@ -90,7 +90,8 @@ public class GameManager : MonoBehaviour
         yield return www;
         strArr=www.text.Split('=');
         strArr[0] = strArr[0].Trim();
-        strArr[2] = strArr[2].Trim();
+        if (strArr.Length > 2)
+            strArr[2] = strArr[2].Trim();
     }
 
     void Start () 
@@ -582,7 +583,7 @@ public class GameManager : MonoBehaviour
 			for(int i = 0; i<DM.mapStat.name.Length;i++)
 			{
 			PlayerPrefs.SetString("ScoreMap" + i, ""+0);
-				scoreChecker[5]=Md5Sum(""+0);
+				scoreChecker[i]=Md5Sum(""+0);
 				PlayerPrefs.SetString("ScMap" + i + "Ck", "0");
 			PlayerPrefs.SetInt("Map"+i, 0);
 			PlayerPrefs.SetInt("Once"+i, 0);
@@ -922,6 +923,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_10_BARRELS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_10_barrels", 1);
                         DM.count_achievement++;
 					});
@@ -932,6 +934,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_10_CONES", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_10_cones", 1);
                         DM.count_achievement++;
 					});
@@ -942,6 +945,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_FIRST_BLOOD", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_first_blood", 1);
                         DM.count_achievement++;
 					});
@@ -952,6 +956,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_50_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_50_victims", 1);
                         DM.count_achievement++;
 					});
@@ -962,6 +967,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_100_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_100_victims", 1);
                         DM.count_achievement++;
 					});
@@ -972,6 +978,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_300_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_300_victims", 1);
                         DM.count_achievement++;
 					});
@@ -982,6 +989,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_500_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_500_victims", 1);
                         DM.count_achievement++;
 					});
@@ -992,6 +1000,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_1000_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_1000_victims", 1);
                         DM.count_achievement++;
 					});
@@ -1002,6 +1011,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_5000_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_5000_victims", 1);
                         DM.count_achievement++;
 					});
@@ -1012,6 +1022,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_10000_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_10000_victims", 1);
                         DM.count_achievement++;
 					});
@@ -1022,6 +1033,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_50000_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_50000_victims", 1);
                         DM.count_achievement++;
 					});
@@ -1032,6 +1044,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_100000_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_100000_victims", 1);
                         DM.count_achievement++;
 					});
@@ -1042,6 +1055,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_500000_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_500000_victims", 1);
                         DM.count_achievement++;
 					});
@@ -1052,6 +1066,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_1000000_VICTIMS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_1000000_victims", 1);
                         DM.count_achievement++;
 					});
@@ -1064,6 +1079,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_FIRST_BOSS", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_first_boss", 1);
                         DM.count_achievement++;
 					});
@@ -1074,6 +1090,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_25_BOSSES", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_25_bosses", 1);
                         DM.count_achievement++;
 					});
@@ -1084,6 +1101,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_50_BOSSES", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_50_bosses", 1);
                         DM.count_achievement++;
 					});
@@ -1094,6 +1112,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_100_BOSSES", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_100_bosses", 1);
                         DM.count_achievement++;
 					});
@@ -1104,6 +1123,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_500_BOSSES", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_500_bosses", 1);
                         DM.count_achievement++;
 					});
@@ -1114,6 +1134,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_1000_BOSSES", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_1000_bosses", 1);
                         DM.count_achievement++;
 					});
@@ -1124,6 +1145,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_UNLEASH_THE_BEAST", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_unleash_the_beast", 1);
                         DM.count_achievement++;
 					});
@@ -1135,6 +1157,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_ENDLESS_RUNNING", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_endless_running", 1);
                         DM.count_achievement++;
 					});
@@ -1145,6 +1168,7 @@ public void DoAchievementUnlock(Achievement ac)
 				if(isAchieved == 0)
 				{
 					Social.ReportProgress ("ACHIEVEMENT_ID_ELTARO_FOREVER", 100.0f, (bool success) => {
+						if (!success) return;
 						PlayerPrefs.SetInt("Achi_eltaro_forever", 1);
                         DM.count_achievement++;
 					});

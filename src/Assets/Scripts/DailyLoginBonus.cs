@@ -159,6 +159,7 @@ public class DailyLoginBonus : MonoBehaviour {
 		{
 			qustionMark[i].GetComponent<Animator>().enabled = false;
 			srQuestionMark[i].sprite = questionMarkFull;
+			srQuestionMark[i].enabled = true;
 			
 			coin[i].GetComponent<Animator>().enabled = true;
 			

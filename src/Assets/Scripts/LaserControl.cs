@@ -76,7 +76,7 @@ public class LaserControl : MonoBehaviour {
                 lineRenderer.enabled = true;
 
                 dist = Vector3.Distance(origin.position, destination.position);
-                float dist2 = Mathf.Lerp(dist, dist, laserSpeed * Time.deltaTime);
+                float dist2 = counter = Mathf.Lerp(counter, dist, laserSpeed * Time.deltaTime);
                 Vector3 start_pos = origin.position;
                 Vector3 end_pos = destination.position;
 

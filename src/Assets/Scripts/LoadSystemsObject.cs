@@ -43,7 +43,7 @@ public class LoadSystemsObject : MonoBehaviour
 
 					if (victimList [i].transform.localPosition.x <= OC.ELTARO.transform.position.x - GM.DM.eltaroInitPos.x + GM.DM.xVictimDestroy) {
 						Destroy (victimList [i]);
-						victimList.Remove (victimList [i]);
+						victimList.Remove (victimList [i--]);
 					}
 				}
 			}
@@ -73,7 +73,7 @@ public class LoadSystemsObject : MonoBehaviour
 						if (obstacleList [i].name != "Grenade" && obstacleList [i].name != "Bike" && obstacleList [i].name != "Sharpnel")
 							Destroy (obstacleList [i]);
 						if (!OC.objectInCommand.Contains (obstacleList [i]) && obstacleList [i].name != "Sharpnel")
-							obstacleList.Remove (obstacleList [i]);
+							obstacleList.Remove (obstacleList [i--]);
 					}
 
 				}

@@ -99,8 +99,8 @@ public class Movement3 : MonoBehaviour
         }
         
         if(smoke!=null) {
-            if(smoke.transform.localRotation.z>=180) {
-                if(smoke.transform.localRotation.z<=275) {
+            if(smoke.transform.localRotation.eulerAngles.z>=180) {
+                if(smoke.transform.localRotation.eulerAngles.z<=275) {
                     smoke.transform.Rotate(smoke.transform.localRotation.x,smoke.transform.localRotation.y,175);
                 }
             }

@@ -11,7 +11,8 @@ public class PopObject : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        scaleTarget = 6.0f;
+        if (!inited)
+            scaleTarget = 6.0f;
     }
 
     public void Init(bool PopOut = false, float ScaleTarget = 6.0f, float ScaleSpeed = 25.0f, float DifScale = 0.05f)

@@ -9,7 +9,8 @@ public class ScaleObject : MonoBehaviour {
     
     // Use this for initialization
     void Start () {
-        scaleTarget = 5.5f;
+        if (!inited)
+            scaleTarget = 5.5f;
     }
 
     public void Init(float ScaleTarget = 6.0f, float ScaleSpeed = 3.0f)

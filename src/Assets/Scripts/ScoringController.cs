@@ -297,7 +297,8 @@ public class ScoringController : MonoBehaviour {
 	void updateScore(){
 		while(true){
 			if (stack.Count > 0) {
-				long combine = stack[0] + currentScore;
+				long combine = currentScore;
+				lock (stack) if (stack.Count > 0) combine += stack[0];
 				for (long i = currentScore; i <= combine; i++) {
 					scoreToUpdate = i;
 					if (scoreToUpdate > 9999999999) {
@@ -305,7 +306,7 @@ public class ScoringController : MonoBehaviour {
 					}
 					Thread.Sleep (2);
 				}
-				stack.RemoveAt (0);
+				lock (stack) if (stack.Count > 0) stack.RemoveAt (0);
 				currentScore = scoreToUpdate;
 			}
 		}
@@ -347,7 +348,7 @@ public class ScoringController : MonoBehaviour {
 
 			stopThread1 = true;
 			currentScore = newScoreGO;
-			stack.Clear ();
+			lock (stack) stack.Clear ();
 			stopThread2 = false;
 			stopThread3 = false;
 			if (t2.ThreadState == System.Threading.ThreadState.Unstarted) {
@@ -452,7 +453,7 @@ public class ScoringController : MonoBehaviour {
 	}
 	void ScorePlus(long scoreMulti){
 		newScoreGO += scoreMulti;
-		stack.Add(scoreMulti);
+		lock (stack) stack.Add(scoreMulti);
 	}
 
 	void CharPlus(long scoreTambah){

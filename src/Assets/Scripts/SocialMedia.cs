@@ -71,7 +71,7 @@ public class SocialMedia : MonoBehaviour {
     {
         ScoringController scoringC = GameObject.Find("Controller").GetComponent<ScoringController>();
         Caption = "I just got score " + scoringC.newScoreGO + " in Eltaro Game, " + GetMapName() + ", beat me if you can!";
-        Application.OpenURL("https://www.facebook.com/dialog/feed?app_id=" + AppID + "&link=" + Link + "&picture=" + Picture + "&caption=" + EscapeSpaces(Description) + "&description=" + EscapeSpaces(Caption) + "&redirect_uri=http://www.facebook.com");
+        Application.OpenURL("https://www.facebook.com/dialog/feed?app_id=" + AppID + "&link=" + WWW.EscapeURL(Link) + "&picture=" + Picture + "&caption=" + EscapeSpaces(Description) + "&description=" + EscapeSpaces(Caption) + "&redirect_uri=http://www.facebook.com");
     }
 
     string EscapeSpaces(string val)

@@ -241,22 +241,22 @@ public class OpenigControll : MonoBehaviour {
 
 			switch (GM.DM.map) {
 			case DataManager.MapName.INDONESIA:
-				kind = Random.Range (0, 7);
+				kind = Random.Range (0, 8);
 				break;
 			case DataManager.MapName.ARAB:
-				kind = Random.Range (8, 19);
+				kind = Random.Range (8, 20);
 				break;
 			case DataManager.MapName.BRAZIL:
-				kind = Random.Range (33, 44);
+				kind = Random.Range (33, 45);
 				break;
 			case DataManager.MapName.JAPAN:
-				kind = Random.Range (45, 56);
+				kind = Random.Range (45, 57);
 				break;
 			case DataManager.MapName.AMERICA:
-				kind = Random.Range (20, 32);
+				kind = Random.Range (20, 33);
 				break;
 			case DataManager.MapName.RUSSIA:
-				kind = Random.Range (57, 62);
+				kind = Random.Range (57, 63);
 				break;
 			}
 			obj.GetComponent<Animator> ().Play ("AnimVictim" + kind);

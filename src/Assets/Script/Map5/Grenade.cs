@@ -43,11 +43,10 @@ public class Grenade : MonoBehaviour {
 		float timer = 0F;
 
 		while (timer <= 1.0) {
-			transform.Rotate (0.0f, 0.0f, speedRoration * Time.deltaTime);
-
 			float height = Mathf.Sin(Mathf.PI * timer) * hopHeight;
 			if (!GM.pauseGame)
 			{
+				transform.Rotate (0.0f, 0.0f, speedRoration * Time.deltaTime);
 				transform.position = Vector3.Lerp(startPos, dest, timer) + Vector3.up * height;
 				timer += Time.deltaTime / time;
 			}

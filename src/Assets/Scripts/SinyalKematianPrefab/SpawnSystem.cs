@@ -301,7 +301,7 @@ public class SpawnSystem : MonoBehaviour
 				break;
 			case 1:											// VP
 				tNarrow = Random.Range(0, 2);
-				int selectVP = Random.Range(3, 4);
+				int selectVP = Random.Range(0, 4);
 				switch (selectVP)
 				{
 					default:
